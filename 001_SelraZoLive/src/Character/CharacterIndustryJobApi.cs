@@ -1,0 +1,25 @@
+using SelraZo.Live.Generic;
+using SelraZo.Start;
+using SelraZo.Product;
+using SelraZo.Corporation;
+using SelraZo.StarMap;
+using SelraZo.Map;
+using SelraZo.SpaceStation;
+using SelraZo.Production;
+
+namespace SelraZo.Live.Character
+{
+  /// <summary>
+  /// Reuses the shared industry job parsing and changes only the endpoint to the character scope.
+  /// </summary>
+  public class CharacterIndustryJobApi : Utility.IndustryJobApi
+  {
+    protected override string RelativePath
+    {
+      get
+      {
+        return "/char/IndustryJobs.xml.aspx";
+      }
+    }
+  }
+}

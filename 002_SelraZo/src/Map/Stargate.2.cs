@@ -1,0 +1,7 @@
+namespace SelraZo.Map {
+    /// <summary>
+    /// A stargate on the map, carrying no data beyond its base class.
+    /// </summary>
+    public class Stargate : Celestial {
+    }
+}

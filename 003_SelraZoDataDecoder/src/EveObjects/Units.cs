@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+
+namespace SelraZo.DataDecoder.EveObjects
+{
+	/// <summary>
+	/// Provides Base Units data.
+	/// </summary>
+	public class Units : DataTableObject<UnitsRow>
+	{
+		internal Units(object dataObject) : base(dataObject) { }
+
+		/// <summary>
+		/// Column 0 is the unit ID, 1 the name and 2 the display name; any further columns are
+		/// ignored.
+		/// </summary>
+		protected override UnitsRow ResolveElement(List<object> element)
+		{
+			return new UnitsRow
+			{
+				UnitID = Convert.ToInt32(element[0]),
+				UnitName = Convert.ToString(element[1]),
+				DisplayName = Convert.ToString(element[2]),
+			};
+		}
+	}
+}

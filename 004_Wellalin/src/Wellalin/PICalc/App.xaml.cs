@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Wellalin.PICalc
+{
+	public partial class App : Application
+	{
+	}
+}
