@@ -24,4 +24,26 @@ namespace SelraZo.DataDecoder.EveObjects
             };
         }
     }
+
+    /// <summary>
+    /// One row of the static location table.
+    /// </summary>
+    public struct StaticLocationsRow
+    {
+        private int locationID;
+        private string locationName;
+        private double x;
+        private double y;
+        private double z;
+
+        public int LocationID { get => locationID; set => locationID = value; }
+
+        public string LocationName { get => locationName; set => locationName = value; }
+
+        public double X { get => x; set => x = value; }
+
+        public double Y { get => y; set => y = value; }
+
+        public double Z { get => z; set => z = value; }
+    }
 }

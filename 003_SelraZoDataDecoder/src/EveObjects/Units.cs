@@ -24,4 +24,20 @@ namespace SelraZo.DataDecoder.EveObjects
 			};
 		}
 	}
+
+	/// <summary>
+	/// One row of the unit table.
+	/// </summary>
+	public struct UnitsRow
+	{
+		private int unitID;
+		private string unitName;
+		private string displayName;
+
+		public int UnitID { get => unitID; set => unitID = value; }
+
+		public string UnitName { get => unitName; set => unitName = value; }
+
+		public string DisplayName { get => displayName; set => displayName = value; }
+	}
 }
