@@ -168,6 +168,33 @@ namespace SelraZo
             reader = new StreamReader(zippedStream);
         }
 
+        protected override void ReadActivityData()
+        {
+            InitDataStream("ramTypeRequirements.csv");
+            while (ReadEntry())
+            {
+                // Column 0 is the blueprint's own type; rows for types without blueprint data are
+                // skipped, so blueprints must be read first.
+                ProductType blueprintTypeType = Core.FindProductType(ReadID(0));
+                if (blueprintTypeType != null && blueprintTypeType.Blueprint != null)
+                {
+                    if (blueprintTypeType.Blueprint.Activities == null)
+                    {
+                        blueprintTypeType.Blueprint.Activities = new List<ActivityUsage>();
+                    }
+                    blueprintTypeType.Blueprint.Activities.Add(new ActivityUsage
+                    {
+                        Activity = (Product.Activity)(Byte)ReadDouble(1),
+                        RequiredType = Core.FindProductType(ReadID(2)),
+                        Quantity = (long)ReadDouble(3),
+                        Damage = ReadDouble(4),
+                        DoDecompose = ReadBool(5)
+                    });
+                }
+            }
+            DeInitDataStream();
+        }
+
         protected override void ReadAgents()
         {
             InitDataStream("agtAgents.csv");
