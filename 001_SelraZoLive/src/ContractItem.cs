@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using SelraZo.Product;
-using SelraZo.Utility;
+using SelraZo.Live.Utility;
 
 namespace SelraZo.Live
 {

@@ -204,6 +204,21 @@ namespace SelraZo.Live
 		ServerErrorNotSpecified = -10,
 
 		/// <summary>
+		/// The lowest code of the authentication errors (200s).
+		/// </summary>
+		ServerErrorRequestDenied = 200,
+
+		/// <summary>
+		/// The lowest code of the internal server errors (500s).
+		/// </summary>
+		ServerErrorInternalFailure = 500,
+
+		/// <summary>
+		/// The lowest code of the temporary errors (900s).
+		/// </summary>
+		ServerErrorTemporary = 900,
+
+		/// <summary>
 		/// None is 0, the default, meaning no error happened.
 		/// </summary>
 		None = 0,

@@ -3,11 +3,8 @@ using System.ComponentModel;
 using System.Web;
 
 using SelraZo.Product;
-using SelraZo.Start;
 using SelraZo.Map;
 using SelraZo.SpaceStation;
-using SelraZo.Exceptions;
-using SelraZo.Corporation;
 using SelraZo.Production;
 
 namespace SelraZo.Live

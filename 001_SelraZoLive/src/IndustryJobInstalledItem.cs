@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using SelraZo.SpaceStation;
 
 namespace SelraZo.Live {
     /// <summary>

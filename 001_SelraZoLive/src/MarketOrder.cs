@@ -23,7 +23,7 @@ namespace SelraZo.Live
         /// A new order defaults to Active, since that member is 0.
         /// </summary>
         private MarketOrderState orderState;
-        private TransactionType orderType;
+        private MarketOrderType orderType;
         private decimal price;
         private int range;
         private Station station;
@@ -178,7 +178,7 @@ namespace SelraZo.Live
             }
         }
 
-        public TransactionType OrderType
+        public MarketOrderType OrderType
         {
             get
             {

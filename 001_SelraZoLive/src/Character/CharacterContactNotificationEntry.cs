@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using SelraZo.Live;
 using SelraZo.SpaceStation;
-using SelraZo.Utility;
 
 namespace SelraZo.Live.Character
 {

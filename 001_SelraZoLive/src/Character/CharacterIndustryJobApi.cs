@@ -1,7 +1,5 @@
 using SelraZo.Live.Generic;
-using SelraZo.Start;
 using SelraZo.Product;
-using SelraZo.Corporation;
 using SelraZo.StarMap;
 using SelraZo.Map;
 using SelraZo.SpaceStation;

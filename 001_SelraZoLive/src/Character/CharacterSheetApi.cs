@@ -3,6 +3,7 @@ using System.Linq;
 using System.Xml;
 
 using SelraZo.Live.Corporation;
+using SelraZo.Live.Generic;
 
 namespace SelraZo.Live.Character
 {
@@ -264,7 +265,7 @@ namespace SelraZo.Live.Character
         /// handled in ResolveLiveReferences. Implants of both the active clone and the jump clones
         /// are linked.
         /// </summary>
-        public override void ResolveCoreReferences(SelraZo.DataCore.DataCore dataCore)
+        public override void ResolveCoreReferences(SelraZo.DataCore dataCore)
         {
             if (Data != null)
             {

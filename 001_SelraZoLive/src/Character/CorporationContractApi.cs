@@ -38,9 +38,9 @@ namespace SelraZo.Live.Character
                 // With key 5, character 7 and contract 9, the file is
                 // "CorporationContractApi.5.7.9" plus the cache extension.
                 if (this.ContractID == 0)
-                    return this.GetType().Name + "." + this.AuthenticationData.KeyID + "." + this.AuthenticationData.CharacterID + SelraZo.Live.Configuration.CacheFileExtension;
+                    return this.GetType().Name + "." + this.AuthenticationData.KeyID + "." + this.AuthenticationData.CharacterID + this.Configuration.CacheFileExtension;
                 else
-                    return this.GetType().Name + "." + this.AuthenticationData.KeyID + "." + this.AuthenticationData.CharacterID + "." + this.ContractID.ToString() + SelraZo.Live.Configuration.CacheFileExtension;
+                    return this.GetType().Name + "." + this.AuthenticationData.KeyID + "." + this.AuthenticationData.CharacterID + "." + this.ContractID.ToString() + this.Configuration.CacheFileExtension;
 
             }
         }

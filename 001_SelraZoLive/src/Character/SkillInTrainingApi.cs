@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using SelraZo.Generic;
 using SelraZo.Live.Generic;
 using SelraZo.Live.Utility;
 

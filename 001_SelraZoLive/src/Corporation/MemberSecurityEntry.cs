@@ -10,23 +10,23 @@ namespace SelraZo.Live.Corporation
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public class MemberSecurityEntry
     {
-        private UserRoles grantableRoles;
-        private UserRoles grantableRolesAtBase;
-        private UserRoles grantableRolesAtHQ;
-        private UserRoles grantableRolesAtOther;
+        private CorporationUserRoles grantableRoles;
+        private CorporationUserRoles grantableRolesAtBase;
+        private CorporationUserRoles grantableRolesAtHQ;
+        private CorporationUserRoles grantableRolesAtOther;
         private long id;
         private string name;
-        private UserRoles roles;
-        private UserRoles rolesAtBase;
-        private UserRoles rolesAtHQ;
-        private UserRoles rolesAtOther;
+        private CorporationUserRoles roles;
+        private CorporationUserRoles rolesAtBase;
+        private CorporationUserRoles rolesAtHQ;
+        private CorporationUserRoles rolesAtOther;
         /// <summary>
         /// Starts as an empty list, so Titles is never null unless a caller assigns null.
         /// </summary>
         private List<string> titles = new List<string>();
 
         /// <summary>
-        /// Relies on Roles.ToString, so the text follows however UserRoles formats itself, for
+        /// Relies on Roles.ToString, so the text follows however CorporationUserRoles formats itself, for
         /// example "Name - " followed by the role names.
         /// </summary>
         public override string ToString()
@@ -38,7 +38,7 @@ namespace SelraZo.Live.Corporation
         /// <summary>
         /// Roles that this member can grant to other members
         /// </summary>
-        public UserRoles GrantableRoles
+        public CorporationUserRoles GrantableRoles
         {
             get { return this.grantableRoles; }
             set { this.grantableRoles = value; }
@@ -47,7 +47,7 @@ namespace SelraZo.Live.Corporation
         /// <summary>
         /// Roles that this member can grant to other members within the corporation base stations
         /// </summary>
-        public UserRoles GrantableRolesAtBase
+        public CorporationUserRoles GrantableRolesAtBase
         {
             get { return this.grantableRolesAtBase; }
             set { this.grantableRolesAtBase = value; }
@@ -56,7 +56,7 @@ namespace SelraZo.Live.Corporation
         /// <summary>
         /// Roles that this member can grant to other members within the corporation HQ station
         /// </summary>
-        public UserRoles GrantableRolesAtHQ
+        public CorporationUserRoles GrantableRolesAtHQ
         {
             get { return this.grantableRolesAtHQ; }
             set { this.grantableRolesAtHQ = value; }
@@ -65,7 +65,7 @@ namespace SelraZo.Live.Corporation
         /// <summary>
         /// Roles that this member can grant to other members within the corporation non base/hq stations
         /// </summary>
-        public UserRoles GrantableRolesAtOther
+        public CorporationUserRoles GrantableRolesAtOther
         {
             get { return this.grantableRolesAtOther; }
             set { this.grantableRolesAtOther = value; }
@@ -92,7 +92,7 @@ namespace SelraZo.Live.Corporation
         /// <summary>
         /// Roles that this member has
         /// </summary>
-        public UserRoles Roles
+        public CorporationUserRoles Roles
         {
             get { return this.roles; }
             set { this.roles = value; }
@@ -101,7 +101,7 @@ namespace SelraZo.Live.Corporation
         /// <summary>
         /// Roles that this member has within the corporation base stations
         /// </summary>
-        public UserRoles RolesAtBase
+        public CorporationUserRoles RolesAtBase
         {
             get { return this.rolesAtBase; }
             set { this.rolesAtBase = value; }
@@ -110,7 +110,7 @@ namespace SelraZo.Live.Corporation
         /// <summary>
         /// Roles that this member has within the corporation HQ station
         /// </summary>
-        public UserRoles RolesAtHQ
+        public CorporationUserRoles RolesAtHQ
         {
             get { return this.rolesAtHQ; }
             set { this.rolesAtHQ = value; }
@@ -119,7 +119,7 @@ namespace SelraZo.Live.Corporation
         /// <summary>
         /// Roles that this user has within the corporation non base/hq stations
         /// </summary>
-        public UserRoles RolesAtOther
+        public CorporationUserRoles RolesAtOther
         {
             get { return this.rolesAtOther; }
             set { this.rolesAtOther = value; }

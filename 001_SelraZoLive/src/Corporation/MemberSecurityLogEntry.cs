@@ -15,8 +15,8 @@ namespace SelraZo.Live.Corporation
         private string characterName;
         private long issuerId;
         private string issuerName;
-        private UserRoles newRoles;
-        private UserRoles oldRoles;
+        private CorporationUserRoles newRoles;
+        private CorporationUserRoles oldRoles;
         private string roleType;
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace SelraZo.Live.Corporation
             }
         }
 
-        public UserRoles NewRoles
+        public CorporationUserRoles NewRoles
         {
             get
             {
@@ -100,7 +100,7 @@ namespace SelraZo.Live.Corporation
             }
         }
 
-        public UserRoles OldRoles
+        public CorporationUserRoles OldRoles
         {
             get
             {

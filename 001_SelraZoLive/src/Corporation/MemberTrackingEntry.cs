@@ -72,14 +72,14 @@ namespace SelraZo.Live.Corporation
 		}
 
 		/// <summary>
-		/// Holds the same role type as UserRoles, so the two can be compared flag by flag.
+		/// Holds the same role type as CorporationUserRoles, so the two can be compared flag by flag.
 		/// </summary>
-		private UserRoles grantableRoles;
+		private CorporationUserRoles grantableRoles;
 
 		/// <summary>
 		/// Roles that the player can grant to someone else.
 		/// </summary>
-		public UserRoles GrantableRoles
+		public CorporationUserRoles GrantableRoles
 		{
 			get { return grantableRoles; }
 			set { grantableRoles = value; }
@@ -225,12 +225,12 @@ namespace SelraZo.Live.Corporation
 			set { title = value; }
 		}
 
-		private UserRoles userRoles;
+		private CorporationUserRoles userRoles;
 
 		/// <summary>
 		/// The user's roles.
 		/// </summary>
-		public UserRoles UserRoles
+		public CorporationUserRoles CorporationUserRoles
 		{
 			get { return userRoles; }
 			set { userRoles = value; }

@@ -19,13 +19,13 @@ namespace SelraZo.Live.Corporation
         /// Combat and Fuel start non-null; RequiredFuel and AdditionalData start null.
         /// </summary>
         private CombatSettings combat = new CombatSettings();
-        private DeploymentStatus deployment;
+        private CorporationDeploymentStatus deployment;
         private List<StarbaseFuel> fuel = new List<StarbaseFuel>();
         private DateTime onlineTimestamp;
         private List<ControlTowerResource> requiredFuel;
-        private StarbaseState state;
+        private CorporationStarbaseOnlineStatus state;
         private DateTime stateTimestamp;
-        private UsageStatus usage;
+        private CorporationUsageStatus usage;
 
         /// <summary>
         /// Hours the held fuel lasts for one purpose. For each required resource of that purpose it
@@ -118,7 +118,7 @@ namespace SelraZo.Live.Corporation
             }
         }
 
-        public DeploymentStatus Deployment
+        public CorporationDeploymentStatus Deployment
         {
             get
             {
@@ -190,7 +190,7 @@ namespace SelraZo.Live.Corporation
         {
             get
             {
-                return this.PossibleTime(ControlTowerResourcePurpose.CpuFuel);
+                return this.PossibleTime(ControlTowerResourcePurpose.CPU);
             }
         }
 
@@ -206,7 +206,7 @@ namespace SelraZo.Live.Corporation
         {
             get
             {
-                return this.PossibleTime(ControlTowerResourcePurpose.PowerFuel);
+                return this.PossibleTime(ControlTowerResourcePurpose.Power);
             }
         }
 
@@ -214,7 +214,7 @@ namespace SelraZo.Live.Corporation
         {
             get
             {
-                return this.PossibleTime(ControlTowerResourcePurpose.ShieldReinforceFuel);
+                return this.PossibleTime(ControlTowerResourcePurpose.Reinforce);
             }
         }
 
@@ -233,7 +233,7 @@ namespace SelraZo.Live.Corporation
             }
         }
 
-        public StarbaseState State
+        public CorporationStarbaseOnlineStatus State
         {
             get
             {
@@ -268,7 +268,7 @@ namespace SelraZo.Live.Corporation
             }
         }
 
-        public UsageStatus Usage
+        public CorporationUsageStatus Usage
         {
             get
             {

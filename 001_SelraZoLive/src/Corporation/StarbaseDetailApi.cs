@@ -22,14 +22,14 @@ namespace SelraZo.Live.Corporation
                 this.data = new Starbase();
 
             // Server status node
-            this.data.State = (StarbaseState)EveApiBase.ReadXmlInt32(resultNode, "state");
+            this.data.State = (CorporationStarbaseOnlineStatus)EveApiBase.ReadXmlInt32(resultNode, "state");
             this.data.StateTimestamp = EveApiBase.ReadXmlDateTime(resultNode, "stateTimestamp");
             this.data.OnlineTimestamp = EveApiBase.ReadXmlDateTime(resultNode, "onlineTimestamp");
 
             // General settings node
             XmlNode generalSettingsNode = resultNode["generalSettings"];
-            this.data.Usage = (UsageStatus)EveApiBase.ReadXmlInt32(generalSettingsNode, "usageFlags");
-            this.data.Deployment = (DeploymentStatus)EveApiBase.ReadXmlInt32(generalSettingsNode, "deployFlags");
+            this.data.Usage = (CorporationUsageStatus)EveApiBase.ReadXmlInt32(generalSettingsNode, "usageFlags");
+            this.data.Deployment = (CorporationDeploymentStatus)EveApiBase.ReadXmlInt32(generalSettingsNode, "deployFlags");
             this.data.AllowCorporationMembers = EveApiBase.ReadXmlBool(generalSettingsNode, "allowCorporationMembers");
             this.data.AllowAllianceMembers = EveApiBase.ReadXmlBool(generalSettingsNode, "allowAllianceMembers");
 
@@ -125,7 +125,7 @@ namespace SelraZo.Live.Corporation
         {
             get
             {
-                return this.GetType().Name + "." + this.AuthenticationData.KeyID + "." + this.AuthenticationData.CharacterID + "." + this.AuthenticationData.StarbaseID + SelraZo.Live.Configuration.CacheFileExtension;
+                return this.GetType().Name + "." + this.AuthenticationData.KeyID + "." + this.AuthenticationData.CharacterID + "." + this.AuthenticationData.StarbaseID + this.Configuration.CacheFileExtension;
             }
         }
 

@@ -71,7 +71,7 @@ namespace SelraZo.Live.Generic
             {
                 // The whole ID list goes into the file name, so a long list makes a long path, and
                 // the same IDs in a different order get a different cache file.
-                return this.GetType().Name + "." + this.GetTypeList() + SelraZo.Live.Configuration.CacheFileExtension;
+                return this.GetType().Name + "." + this.GetTypeList() + this.Configuration.CacheFileExtension;
             }
         }
 

@@ -8,7 +8,7 @@ namespace SelraZo.Live.Map
     /// Represents the sovereignties of a single star system.
     /// </summary>
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class SovereigntyEntry
+    public class MapSovereigntyEntry
     {
         /// <summary>
         /// Retrieves a string describing the <see cref="SovereigntyEntry"/>

@@ -6,10 +6,12 @@ namespace SelraZo.Live.Character
     /// One attendee of a calendar event, keyed by CharacterID; CharacterName is for display.
     /// </summary>
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class CalendarEventAttendee
+    public class CharacterCalendarEventAttendee
     {
         private long characterID;
         private string characterName;
+        private CharacterCalendarEvent calendarEvent;
+        private long eventID;
         /// <summary>
         /// Free text, not an enum, so any value is kept as given and ToString prints it unchanged.
         /// </summary>
@@ -41,6 +43,33 @@ namespace SelraZo.Live.Character
             set
             {
                 this.characterName = value;
+            }
+        }
+
+        /// <summary>
+        /// The event, set by ResolveLiveReferences from EventID; null until then.
+        /// </summary>
+        public CharacterCalendarEvent Event
+        {
+            get
+            {
+                return this.calendarEvent;
+            }
+            set
+            {
+                this.calendarEvent = value;
+            }
+        }
+
+        public long EventID
+        {
+            get
+            {
+                return this.eventID;
+            }
+            set
+            {
+                this.eventID = value;
             }
         }
 
