@@ -7,7 +7,6 @@ using System.Windows.Media.Imaging;
 using System.Reflection;
 using Wellalin.PICalc.Converter;
 using Wellalin.PICalc.Data;
-using Wellalin.PICalc.Properties;
 using SelraZo;
 using SelraZo.Live.Market;
 using SelraZo.Planetary;
@@ -58,9 +57,9 @@ namespace Wellalin.PICalc
             EveData = new SelraZo.DataCore();
             StaticDataDataReader staticReader = new StaticDataDataReader(EveData, AppDomain.CurrentDomain.BaseDirectory);
             // Only these data types are loaded, and every later lookup depends on them.
-            staticReader.Read(DataTypes.ProductTypes | DataTypes.MarketGroups | DataTypes.Regions | DataTypes.Schematics | DataTypes.TypeMaterials);
+            staticReader.Read(DataTypes.Products | DataTypes.BasicMapData | DataTypes.Planetary);
 
-            priceLookup = new PriceLookup(new EveCentralMarketApi(EveData));
+            priceLookup = new PriceLookup(new EveMetricsMarketApi(EveData));
 
             // The labels stay hidden until the first ShowTotal.
             lblTime.Visibility = System.Windows.Visibility.Hidden;

@@ -2,10 +2,8 @@ using System;
 
 using SelraZo.Product;
 using SelraZo.Live.Market;
-using SelraZo.Live;
-using System.Windows.Controls;
 
-namespace PICalc
+namespace Wellalin.PICalc.Data
 {
 	/// <summary>
 	/// Result node for one product type that its parent needs.
@@ -21,16 +19,7 @@ namespace PICalc
 
 		public override String Icon
 		{
-			get
-			{
-				if (product.Icon != null)
-				{
-					return MainWindow.IconPath + product.Icon.IconFile + MainWindow.IconExt;
-				}
-
-				// Failed - return a standard icon
-				return MainWindow.IconPath + "97_13" + MainWindow.IconExt;
-			}
+			get { return IconHelper.GetIcon(product.Icon); }
 		}
 
 		public PIProduct(SelraZo.Product.ProductType product, int quantity, double timePerUnit) : base(quantity, timePerUnit)
@@ -41,14 +30,15 @@ namespace PICalc
 		/// <summary>
 		/// Fetches this product's statistics, then recurses so the whole subtree gets a value.
 		/// </summary>
-		public void GetValueFromMarket(MarketApi market)
+		public override void GetValueFromMarket(PriceLookup priceLookup, PIObject.UpdateDelegate update)
 		{
-			ProductStatistics stat = market.GetProductStatistics(product);
+			ProductStatistics stat = priceLookup.GetProductStatistics(product);
 			base.GetValueFromMarket(stat);
+			update();
 
 			foreach (PIProduct component in Components)
 			{
-				component.GetValueFromMarket(market);
+				component.GetValueFromMarket(priceLookup, update);
 			}
 		}
 	}
