@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using SelraZo.Product;
-using SelraZo.Live.Utility;
 
 namespace SelraZo.Live
 {
@@ -26,6 +25,7 @@ namespace SelraZo.Live
         private int? rawQuantity;
         private bool singleton;
         private bool included;
+        private Contract contract;
 
         /// <summary>
         /// The global item ID of the item.
@@ -91,6 +91,15 @@ namespace SelraZo.Live
             // data.
             get { return type; }
             set { type = value; }
+        }
+
+        /// <summary>
+        /// The contract this item belongs to, set by ResolveLiveReferences; null until then.
+        /// </summary>
+        public Contract Contract
+        {
+            get { return contract; }
+            set { contract = value; }
         }
     }
 }

@@ -1,6 +1,5 @@
 using SelraZo.Live.Generic;
 using SelraZo.Product;
-using SelraZo.StarMap;
 using SelraZo.Map;
 using SelraZo.SpaceStation;
 using SelraZo.Production;
@@ -10,7 +9,7 @@ namespace SelraZo.Live.Character
   /// <summary>
   /// Reuses the shared industry job parsing and changes only the endpoint to the character scope.
   /// </summary>
-  public class CharacterIndustryJobApi : Utility.IndustryJobApi
+  public class CharacterIndustryJobApi : Utility.IndustryJobsApi
   {
     protected override string RelativePath
     {

@@ -25,17 +25,17 @@ namespace SelraZo.Live.Character
       {
         // The ID list goes into the file name and is cut to 200 characters to keep the path short,
         // so two lists that share their first 200 characters use the same cache file.
-        if(getListIDs.Length > 200)
+        if(getListIDs().Length > 200)
         {
           return GetType().Name + "."
             + AuthenticationData.KeyID + "."
-            + getListIDs.Substring(0, 200) + Configuration.CacheFileExtension;
+            + getListIDs().Substring(0, 200) + Configuration.CacheFileExtension;
         }
         else
         {
           return GetType().Name + "."
             + AuthenticationData.KeyID + "."
-            + getListIDs + Configuration.CacheFileExtension;
+            + getListIDs() + Configuration.CacheFileExtension;
         }
       }
     }
@@ -46,7 +46,7 @@ namespace SelraZo.Live.Character
       {
         // The whole ID list is sent, even when the cache name is shortened.
         return base.UploadData
-          + "&ids=" + getListIDs;
+          + "&ids=" + getListIDs();
       }
     }
   }

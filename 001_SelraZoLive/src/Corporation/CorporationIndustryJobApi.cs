@@ -5,7 +5,7 @@ namespace SelraZo.Live.Corporation
     /// <summary>
     /// Only the request path differs; parsing and results come from IndustryJobApi.
     /// </summary>
-    public class CorporationIndustryJobApi : IndustryJobApi
+    public class CorporationIndustryJobApi : IndustryJobsApi
     {
         protected override string RelativePath
         {
