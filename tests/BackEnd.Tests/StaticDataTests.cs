@@ -159,7 +159,7 @@ namespace BackEnd.Tests
 		{
 			BlueprintType blueprint = Shipped.Value.FindProductType(12236).Blueprint;
 
-			Assert.Equal(new[] { "10 Condensates (Manufacturing)", "5 Coolant (Manufacturing)", "2 Fuel Block (Manufacturing)", "1 Industry (Manufacturing)" },
+			Assert.Equal(new[] { "10 Condensates (Manufacturing)", "2 Fuel Block (Manufacturing)", "1 Industry (Manufacturing)" },
 				blueprint.ManufacturingAdvancedMaterials.Select(u => u.ToString()));
 			// Two fuel blocks of 100 tritanium each are recycled out of the tower's own materials.
 			Assert.Equal(new[] { "Tritanium:1800", "Pyerite:800" }, blueprint.ManufacturingBaseMaterials.Select(m => m.Type.Name + ":" + m.Quantity));

@@ -57,7 +57,7 @@ namespace Wellalin.PICalc
             EveData = new SelraZo.DataCore();
             StaticDataDataReader staticReader = new StaticDataDataReader(EveData, AppDomain.CurrentDomain.BaseDirectory);
             // Only these data types are loaded, and every later lookup depends on them.
-            staticReader.Read(DataTypes.Products | DataTypes.BasicMapData | DataTypes.Planetary);
+            staticReader.Read(DataTypes.Products | DataTypes.BasicMapData | DataTypes.Planetary | DataTypes.Graphics);
 
             priceLookup = new PriceLookup(new EveMetricsMarketApi(EveData));
 
