@@ -632,7 +632,8 @@ namespace SelraZo
             // slots, but a later Add reallocates and grows the list again, so this is worth
             // calling only once loading has finished.
             foreach (SolarSystem system in this.SolarSystems) // Less here, but adds a lot over time...
-                system.Jumps.Capacity=system.Jumps.Count;
+                if (system.Jumps != null)
+                    system.Jumps.Capacity=system.Jumps.Count;
         }
 
         /// <summary>

@@ -79,6 +79,7 @@ namespace BackEnd.Tests
 			Assert.Same(core.FindFaction(500002), core.FindSolarSystem(30002187).Faction);
 			Assert.Null(core.FindSolarSystem(30005000).Faction);
 			Assert.Equal("The Forge", core.FindSolarSystem(30000142).Region.Name);
+			core.OptimizeMemory();
 			Assert.Equal(new[] { "Central", "Crown" }, core.FindSolarSystem(30000144).Jumps.Select(s => s.Name));
 			Assert.Equal(0.9f, core.FindSolarSystem(30000142).Security);
 

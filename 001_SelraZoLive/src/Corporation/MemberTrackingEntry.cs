@@ -72,7 +72,7 @@ namespace SelraZo.Live.Corporation
 		}
 
 		/// <summary>
-		/// Holds the same role type as CorporationUserRoles, so the two can be compared flag by flag.
+		/// Holds the same role type as UserRoles, so the two can be compared flag by flag.
 		/// </summary>
 		private CorporationUserRoles grantableRoles;
 
@@ -230,7 +230,7 @@ namespace SelraZo.Live.Corporation
 		/// <summary>
 		/// The user's roles.
 		/// </summary>
-		public CorporationUserRoles CorporationUserRoles
+		public CorporationUserRoles UserRoles
 		{
 			get { return userRoles; }
 			set { userRoles = value; }
