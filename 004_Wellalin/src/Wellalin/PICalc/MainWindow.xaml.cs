@@ -216,7 +216,7 @@ namespace Wellalin.PICalc
                     else
                     {
                         if (chkShowNormalMaterials.IsChecked == true)
-                            normalMaterials.Add(new NormalMaterial(item.RequiredType, (int)item.Quantity));
+                            normalMaterials.Add(new NormalMaterial(item.RequiredType, count * (int)item.Quantity));
                     }
                 }
                 // Normal materials and skills are each placed after a separator so they sit apart
