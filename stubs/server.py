@@ -4,7 +4,8 @@
 - the game's XML web API: POST or GET of /<folder>/<Name>.xml.aspx answers with the <result>
   document in <api dir>/<folder>/<Name>.xml (written for this project), wrapped in <eveapi> with
   currentTime and cachedUntil set; calls under char/, corp/ and account/ need a keyID and vCode
-  listed in <api dir>/keys.txt, else they get <error code="203">;
+  listed in <api dir>/keys.txt, else they get <error code="203">; --clock-hours sets the server's
+  clock that many hours off UTC;
 - the image server (image.eveonline.com, and the older img.eve.is): a blank PNG of the size asked;
 - the market price site (www.eve-metrics.com): buy and sell low, high and volume-weighted average
   of the orders in market_orders.csv for the type_ids and regionlimit asked.
@@ -92,7 +93,7 @@ class Handler(BaseHTTPRequestHandler):
         else:
             with open(os.path.join(directory, files[name + '.xml']), encoding='utf-8') as f:
                 result = f.read().strip()
-        now = datetime.datetime.utcnow().replace(microsecond=0)
+        now = datetime.datetime.utcnow().replace(microsecond=0) + datetime.timedelta(hours=ARGS.clock_hours)
         until = now + datetime.timedelta(seconds=ARGS.cache_seconds)
         body = ('<?xml version="1.0" encoding="UTF-8"?>\n<eveapi version="2"><currentTime>%s</currentTime>%s'
                 '<cachedUntil>%s</cachedUntil></eveapi>' % (now, result, until))
@@ -112,6 +113,7 @@ if __name__ == '__main__':
     parser.add_argument('--port', type=int, default=8099)
     parser.add_argument('--api', default=os.path.join(HERE, 'api'), help='folder of the API documents and keys.txt')
     parser.add_argument('--cache-seconds', type=int, default=3600, help='how far ahead cachedUntil lies')
+    parser.add_argument('--clock-hours', type=int, default=0, help='how far the server clock is off UTC')
     ARGS = parser.parse_args()
     with open(os.path.join(HERE, 'market_orders.csv'), newline='') as f:
         ORDERS = list(csv.DictReader(f))

@@ -61,7 +61,7 @@ namespace SelraZo.Live
 		protected override void ProcessXmlData(XmlNode resultNode, bool clearExistingData)
 		{
 			// Without clearing, rows are added to the existing dictionary, and a character ID
-			// already present makes Add throw.
+			// already present is replaced by the newer row.
 			if (clearExistingData)
 			{
 				dataDictionary = new Dictionary<long, CharacterAffiliation>();
@@ -83,8 +83,8 @@ namespace SelraZo.Live
 					FactionName = ReadXmlString(ownerIDNode, "factionName"),
 				};
 
-				// Add throws if the response repeats a character ID.
-				dataDictionary.Add(id, characterAffiliation);
+				// A repeated character ID keeps the last row.
+				dataDictionary[id] = characterAffiliation;
 			}
 		}
 

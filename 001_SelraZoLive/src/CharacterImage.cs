@@ -72,7 +72,9 @@ namespace SelraZo.Live
             {
                 // Any download failure, such as a bad URL or network error, ends the method with
                 // null.
-                data = client.DownloadData(uri);
+                // The one client takes no concurrent requests, so downloads take turns.
+                lock (client)
+                    data = client.DownloadData(uri);
             }
             catch
             {

@@ -210,11 +210,13 @@ namespace SelraZo.Live
                 if (!Directory.Exists(directory))
                     Directory.CreateDirectory(directory);
                 // FileMode.Create replaces any earlier cache file for this call.
-                FileStream fileStream = new FileStream(Path.Combine(directory, PersistFileName), FileMode.Create);
-                XmlWriter xmlWriter = XmlWriter.Create(fileStream, Configuration.CacheFormatSettings);
-                document.WriteTo(xmlWriter);
-                xmlWriter.Close();
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(Path.Combine(directory, PersistFileName), FileMode.Create))
+                {
+                    XmlWriter xmlWriter = XmlWriter.Create(fileStream, Configuration.CacheFormatSettings);
+                    document.WriteTo(xmlWriter);
+                    xmlWriter.Close();
+                    fileStream.Close();
+                }
             }
             catch (Exception)
             {
@@ -542,15 +544,22 @@ namespace SelraZo.Live
             bool result = false;
             if (File.Exists(fileName))
             {
-                // Reads the whole file as text; the parse in UpdateDataInternal can still throw on
-                // malformed XML.
-                StreamReader streamReader = new StreamReader(fileName);
-                string xmlString = streamReader.ReadToEnd();
-                streamReader.Close();
+                // Reads the whole file as text; malformed XML is recorded as an invalid file, so a
+                // cached mode can still fall back to the server.
+                string xmlString;
+                using (StreamReader streamReader = new StreamReader(fileName))
+                    xmlString = streamReader.ReadToEnd();
                 XmlDocument emptyDocument = null;
                 // Cache and fixed files are never merged with other parts, so a fresh null
                 // document is passed.
-                result = this.UpdateDataInternal(xmlString, ref emptyDocument, false, ignoreCacheExpire);
+                try
+                {
+                    result = this.UpdateDataInternal(xmlString, ref emptyDocument, false, ignoreCacheExpire);
+                }
+                catch (XmlException)
+                {
+                    lastErrors.Add(EveApiError.ClientCacheFileInvalid);
+                }
             }
             else
             {
@@ -584,14 +593,17 @@ namespace SelraZo.Live
                 while (MultiPartRequestQuery != null)
                 {
                     data = PerformWebRequest(ref error);
+                    if (error)
+                        break;
                     error = !UpdateDataInternal(data, ref document, true, false);
                     if (error)
                         break;
                 }
             }
             // Saves the combined document even when a later part failed, so the cache can hold
-            // partial paged data.
-            this.PersistXmlFile(document);
+            // partial paged data, unless PersistData is off.
+            if (PersistData)
+                this.PersistXmlFile(document);
             if (!error)
             {
                 // The timer is armed only for expiries between zero and 24 hours ahead, which
@@ -647,8 +659,8 @@ namespace SelraZo.Live
                 {
                     cachedUntil = DateTime.Now + new TimeSpan(24, 0, 0);
                 }
-                updateTime += utcTimeDifferenceServer;
-                cachedUntil += utcTimeDifferenceServer;
+                updateTime -= utcTimeDifferenceServer;
+                cachedUntil -= utcTimeDifferenceServer;
                 // Times are written back in server form, minus the client offset, so a cache read
                 // adding that offset gets the same local values.
                 root["currentTime"].InnerText = (updateTime - UtcTimeDifferenceClient).ToString(transferCulture);
@@ -701,9 +713,8 @@ namespace SelraZo.Live
                     return false;
                 }
             }
-            // Each part is processed with clearing set, so subclasses must handle being called
-            // once per page.
-            ProcessXmlData(root["result"], true);
+            // Only the first part is processed with clearing set; later pages add to its data.
+            ProcessXmlData(root["result"], document == null);
             if ((document != null))
             {
                 // Later parts append only the first rowset under result into the document that

@@ -62,7 +62,8 @@ namespace SelraZo.Live
             // of being thrown.
             try
             {
-                data = client.DownloadData(uri);
+                lock (client)
+                    data = client.DownloadData(uri);
             }
             catch (Exception)
             {
@@ -95,7 +96,8 @@ namespace SelraZo.Live
             Uri uri = new Uri(baseUri + relativePath);
             try
             {
-                data = client.DownloadData(uri);
+                lock (client)
+                    data = client.DownloadData(uri);
             }
             catch (Exception)
             {
@@ -128,7 +130,8 @@ namespace SelraZo.Live
             Uri uri = new Uri(baseUri + relativePath);
             try
             {
-                data = client.DownloadData(uri);
+                lock (client)
+                    data = client.DownloadData(uri);
             }
             catch (Exception)
             {
@@ -145,7 +148,7 @@ namespace SelraZo.Live
         private static string baseUri = "http://image.eveonline.com";
         /// <summary>
         /// One WebClient is shared by every call, and a WebClient does not support concurrent
-        /// requests.
+        /// requests, so each download holds its lock.
         /// </summary>
         private static WebClient client = new WebClient();
     }

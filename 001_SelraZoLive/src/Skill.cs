@@ -177,9 +177,9 @@ namespace SelraZo.Live
                     if (this.Type == null)
                         return -1;
                     // Unlike LearnedSkill, Level here is the required level itself, so this gives
-                    // the points for level Level+1. Example: rank 2 with Level 1 gives 250 * 2 *
-                    // 2^2.5 = 2828.4, rounded up to 2829.
-                    return (int)Math.Ceiling(Math.Pow(2, 2.5 * (this.Level + 1) - 2.5) * this.Type.Rank * 250);
+                    // the points for that level. Example: rank 2 with Level 1 gives 250 * 2 * 2^0
+                    // = 500.
+                    return (int)Math.Ceiling(Math.Pow(2, 2.5 * this.Level - 2.5) * this.Type.Rank * 250);
                 }
             }
 

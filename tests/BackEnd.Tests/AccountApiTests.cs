@@ -171,7 +171,10 @@ namespace BackEnd.Tests
 			Assert.Equal(key + "&ids=8001,8002", locations.Sent);
 			Assert.Equal("SentLocations.1001.8001,8002.xml", locations.PersistFileName);
 			SentCharacterLocations many = new SentCharacterLocations { AuthenticationData = data, ItemIDs = Enumerable.Range(1000000, 30).Select(i => (long)i).ToList() };
-			Assert.Equal("SentCharacterLocations.1001." + many.Sent.Substring(key.Length + 5, 200) + ".xml", many.PersistFileName);
+			Assert.StartsWith("SentCharacterLocations.1001." + many.Sent.Substring(key.Length + 5, 200) + ".", many.PersistFileName);
+			// Long lists that begin alike are cached apart.
+			Assert.NotEqual(many.PersistFileName, new SentCharacterLocations { AuthenticationData = data, ItemIDs = Enumerable.Range(1000000, 31).Select(i => (long)i).ToList() }.PersistFileName);
+			Assert.NotEqual(new SentLocations(many.ItemIDs) { AuthenticationData = data }.PersistFileName, new SentLocations(many.ItemIDs.Take(29).ToList()) { AuthenticationData = data }.PersistFileName);
 
 			SentTransactions transactions = new SentTransactions { AuthenticationData = data };
 			Assert.Equal(key + "&rowCount=25&fromID=3000002&accountKey=1000", transactions.Sent);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Xml;
 using SelraZo.Live;
@@ -35,6 +36,22 @@ namespace BackEnd.Tests
 			public static readonly Func<XmlNode, string, System.Collections.Generic.List<long>> Int64List = ReadXmlInt64List;
 		}
 
+		/// <summary>A call of two pages, whose second page goes to SecondPageAddress when that is set.</summary>
+		class PagedCall : TestCall
+		{
+			public System.Collections.Generic.List<bool> Cleared = new System.Collections.Generic.List<bool>();
+			public string SecondPageAddress;
+
+			protected override string MultiPartRequestQuery => Cleared.Count == 1 ? "&page=2" : null;
+
+			protected override void ProcessXmlData(XmlNode resultNode, bool clearExistingData)
+			{
+				base.ProcessXmlData(resultNode, clearExistingData);
+				Cleared.Add(clearExistingData);
+				Configuration.BaseAddress = SecondPageAddress ?? Configuration.BaseAddress;
+			}
+		}
+
 		[Fact]
 		public void ReadsMissingAndPresentValues()
 		{
@@ -55,7 +72,7 @@ namespace BackEnd.Tests
 		[Fact]
 		public void RanksTheServersErrors()
 		{
-			using(StubServer server = new StubServer("--api \"" + Path.Combine(StubServer.Root, "tests", "BackEnd.Tests", "api") + "\""))
+			using(StubServer server = TestServer())
 			{
 				foreach(var expected in new[] { (105, UpdateResult.ErrorFromOnlineUserInputInvalid), (203, UpdateResult.ErrorFromOnlineAuthenticationFailed),
 					(520, UpdateResult.ErrorFromOnlineInternalServerError), (901, UpdateResult.ErrorFromOnlineTemporaryError) })
@@ -68,6 +85,45 @@ namespace BackEnd.Tests
 				TestCall unspecified = new TestCall { Name = "ErrorNone", Configuration = server.Configuration() };
 				Assert.Equal(UpdateResult.ErrorGeneric, unspecified.UpdateData());
 				Assert.Equal(EveApiError.ServerErrorNotSpecified, unspecified.LastErrors[1]);
+			}
+		}
+
+		static StubServer TestServer(string arguments = "")
+		{
+			return new StubServer("--api \"" + Path.Combine(StubServer.Root, "tests", "BackEnd.Tests", "api") + "\" " + arguments);
+		}
+
+		[Fact]
+		public void GathersThePagesOfAMultiPartCall()
+		{
+			using(StubServer server = TestServer())
+			{
+				PagedCall call = new PagedCall { Name = "Rows", Configuration = server.Configuration(), MultiPartRequestIgnore = false };
+				Assert.Equal(UpdateResult.UpdatedFromOnline, call.UpdateData());
+				Assert.Equal(new[] { true, false }, call.Cleared);
+				TestCall cached = new PagedCall { Name = "Rows", Configuration = call.Configuration };
+				Assert.Equal(UpdateResult.UpdatedFromCache, cached.UpdateData());
+				Assert.Equal(2, cached.Result["rowset"].ChildNodes.Count);
+
+				PagedCall failing = new PagedCall { Name = "Rows", Configuration = server.Configuration(), MultiPartRequestIgnore = false, SecondPageAddress = "http://127.0.0.1:1", PersistData = false };
+				Assert.Equal(UpdateResult.ErrorGeneric, failing.UpdateData(EveApiBase.UpdateCharaceristics.OnlineOnly));
+				Assert.Equal(EveApiError.ClientDownloadError, failing.LastErrors.Single());
+				Assert.False(Directory.Exists(failing.Configuration.BaseCacheDirectory));
+			}
+		}
+
+		[Fact]
+		public void ABrokenCacheFileGivesWayToAServerOnAnotherClock()
+		{
+			using(StubServer server = TestServer("--clock-hours 3"))
+			{
+				TestCall call = new TestCall { Name = "Rows", Configuration = server.Configuration() };
+				Directory.CreateDirectory(call.Configuration.BaseCacheDirectory);
+				File.WriteAllText(Path.Combine(call.Configuration.BaseCacheDirectory, call.PersistFileName), "<eveapi version=\"2\"><currentTime>2026-12");
+				Assert.Equal(UpdateResult.UpdatedFromOnline, call.UpdateData());
+				Assert.Equal(EveApiError.ClientCacheFileInvalid, call.LastErrors[0]);
+				Assert.Equal(TimeSpan.FromHours(3), call.UtcTimeDifferenceServer);
+				Assert.InRange(call.UpdateTime, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
 			}
 		}
 

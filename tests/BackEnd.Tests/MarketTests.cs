@@ -107,6 +107,10 @@ namespace BackEnd.Tests
 			Assert.Null(CharacterImage.DownloadImage(90000001, CharacterImage.Size.Undefined));
 #pragma warning restore 618
 			Assert.Null(ImageServer.DownloadCharacterImage(90000001, ImageServer.ImageSize.Undefined));
+			// Downloads on several threads at once share one client.
+#pragma warning disable 618
+			Assert.All(Enumerable.Range(0, 8).AsParallel().WithDegreeOfParallelism(8).Select(i => i % 2 == 0 ? ImageServer.DownloadCharacterImageData(i, ImageServer.ImageSize.Size256px) : (object)CharacterImage.DownloadImage(i, CharacterImage.Size.Large)).ToList(), Assert.NotNull);
+#pragma warning restore 618
 		}
 
 		static Dictionary<string, object> Message(string json)

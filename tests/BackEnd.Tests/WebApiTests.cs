@@ -43,6 +43,8 @@ namespace BackEnd.Tests
 			Assert.Equal("Industry", massProduction.GroupName);
 			Assert.Equal(CharacterAttribute.Memory, massProduction.AttributePrimary);
 			Assert.Equal("Industry", massProduction.RequiredSkills.Single().Type.Name);
+			// Industry (rank 1) at the required level 4.
+			Assert.Equal(45255, massProduction.RequiredSkills.Single().SkillPoints);
 			Assert.Equal(-4, tree.FindEntry(3380).Boni.Single().BonusValue);
 			Assert.Null(tree.FindEntry(1));
 		}
@@ -90,6 +92,13 @@ namespace BackEnd.Tests
 			Assert.Equal("Northern State", affiliation.FindEntry(90000001).Faction.Name);
 			Assert.Null(affiliation.FindEntry(90000002).Faction);
 			Assert.Null(affiliation.FindEntry(1));
+
+			// An answer that repeats a character keeps its last row.
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, "<eveapi version=\"2\"><currentTime>2026-12-13 10:00:00</currentTime><result><rowset><row characterID=\"1\" characterName=\"A\" /><row characterID=\"1\" characterName=\"B\" /></rowset></result>"
+				+ "<cachedUntil>2026-12-13 11:00:00</cachedUntil><utcTimeDifference>00:00:00</utcTimeDifference><cacheVersion>" + EveApiConfiguration.CompatibleVersion + "</cacheVersion></eveapi>");
+			Assert.Equal(UpdateResult.Updated, affiliation.UpdateData(file));
+			Assert.Equal("B", affiliation.FindEntry(1).CharacterName);
 		}
 
 		[Fact]
@@ -118,6 +127,7 @@ namespace BackEnd.Tests
 			Assert.Equal("Northern State", sheet.Faction.Name);
 			Assert.Equal("Central IV - Northern Navy Assembly Plant", sheet.HomeStation.Name);
 			Assert.Equal(new[] { "Industry", "Mass Production" }, sheet.Skills.Select(s => s.Skill.Name));
+			Assert.Equal(256000 + 8000 + 1000, sheet.SkillpointTotal);
 			Assert.Equal("roleDirector", sheet.CorporationRoles[(SelraZo.Live.Corporation.CorporationUserRoles)1]);
 
 			SkillInTrainingApi training = Updated(new SkillInTrainingApi { AuthenticationData = Key() });
@@ -157,12 +167,12 @@ namespace BackEnd.Tests
 			Starbase starbase = detail.Data;
 			Assert.Equal("Central", starbase.AdditionalData.Location.Name);
 			Assert.Equal(CorporationStarbaseOnlineStatus.Online, starbase.State);
-			// The CPU fuel is the faction's own and not needed at Central's security.
-			Assert.Equal(new[] { "Fuel Block", "Oxygen", "Oxides" }, starbase.RequiredFuel.Select(r => r.RequiredResource.Name));
+			// The faction's own fuel is needed at Central's security, which is above its minimum.
+			Assert.Equal(new[] { "Fuel Block", "Oxygen", "Water", "Oxides" }, starbase.RequiredFuel.Select(r => r.RequiredResource.Name));
 			Assert.Equal(TimeSpan.FromHours(10), starbase.PossibleOnlineTime);
 			Assert.Equal(TimeSpan.FromHours(50), starbase.PossiblePowerTime);
 			Assert.Equal(TimeSpan.FromHours(20), starbase.PossibleReinforcementTime);
-			Assert.Equal(TimeSpan.FromHours(10), starbase.PossibleCompleteOnlineTime);
+			Assert.Equal(TimeSpan.FromHours(3), starbase.PossibleCompleteOnlineTime);
 			Assert.Equal("StarbaseDetailApi.1001.0.1000000001.xml", detail.PersistFileName);
 		}
 

@@ -408,11 +408,11 @@ namespace SelraZo.Live.Character
 		/// <value>The skillpoint total.</value>
 		public int SkillpointTotal
 		{
-			// Adds up the points allotted to each listed skill. An int can overflow only with
-			// extremely large sums.
+			// Adds up the free points and the points allotted to each listed skill. An int can
+			// overflow only with extremely large sums.
 			get
 			{
-				int i = 0;
+				int i = FreeSkillPoints;
 				foreach (LearnedSkill skill in Skills)
 					i += skill.SkillPoints;
 				return i;

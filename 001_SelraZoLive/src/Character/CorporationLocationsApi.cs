@@ -23,13 +23,13 @@ namespace SelraZo.Live.Character
     {
       get
       {
-        // The ID list goes into the file name and is cut to 200 characters to keep the path short,
-        // so two lists that share their first 200 characters use the same cache file.
+        // The ID list goes into the file name and is cut to 200 characters to keep the path short;
+        // the hash of the whole list keeps two lists that share their first 200 characters apart.
         if(getListIDs().Length > 200)
         {
           return GetType().Name + "."
             + AuthenticationData.KeyID + "."
-            + getListIDs().Substring(0, 200) + Configuration.CacheFileExtension;
+            + getListIDs().Substring(0, 200) + "." + getListIDs().GetHashCode() + Configuration.CacheFileExtension;
         }
         else
         {

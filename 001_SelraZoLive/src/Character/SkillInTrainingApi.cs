@@ -21,9 +21,9 @@ namespace SelraZo.Live.Character
         /// </summary>
         protected override void ProcessXmlData(XmlNode resultNode, bool clearExistingData)
         {
-            // A fresh object is created only when clearing. Otherwise the fields of the existing
-            // instance are overwritten.
-            if (clearExistingData)
+            // A fresh object is created when clearing or when there is none yet. Otherwise the
+            // fields of the existing instance are overwritten.
+            if (clearExistingData || this.data == null)
                 this.data = new SkillInTraining();
 
             // The string "0" means no skill is training, and Data becomes null. Callers must check

@@ -27,11 +27,11 @@ namespace SelraZo.Live.Corporation
 	    {
             get
             {
-                // The joined ID list is cut to 200 characters to keep the file name short, so two
-                // long lists with the same first 200 characters share one cache file.
+                // The joined ID list is cut to 200 characters to keep the file name short; the hash
+                // of the whole list keeps two long lists with the same first 200 characters apart.
                 if (getListIDs().Length > 200)
                 {
-                    return GetType().Name + "." + AuthenticationData.KeyID + "." + getListIDs().Substring(0, 200) + Configuration.CacheFileExtension;
+                    return GetType().Name + "." + AuthenticationData.KeyID + "." + getListIDs().Substring(0, 200) + "." + getListIDs().GetHashCode() + Configuration.CacheFileExtension;
                 }
                 return GetType().Name + "." + AuthenticationData.KeyID + "." + getListIDs() + Configuration.CacheFileExtension;
             }

@@ -75,14 +75,14 @@ namespace SelraZo.Live.Corporation
                     foreach (ControlTowerResource resource in tower.ResourcesNeeded)
                     {
                         // Faction fuels only count where the location's faction matches and its
-                        // security is at or below the resource minimum. With no known location,
+                        // security is at or above the resource minimum. With no known location,
                         // all resources are kept.
                         if ((this.Data.AdditionalData.Location != null) && (resource.Faction != null))
                         {
                             if (this.Data.AdditionalData.Location.Faction == null || this.Data.AdditionalData.Location.Faction != resource.Faction)
                                 continue;
 
-                            if (this.Data.AdditionalData.Location.Security > resource.MinSecurityLevel)
+                            if (this.Data.AdditionalData.Location.Security < resource.MinSecurityLevel)
                                 continue;
                         }
                         this.Data.RequiredFuel.Add(resource);

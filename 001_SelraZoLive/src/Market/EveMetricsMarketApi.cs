@@ -156,6 +156,10 @@ namespace SelraZo.Live.Market
 				lastWebUpdateException = e;
 				error = true;
 			}
+			finally
+			{
+				client.Dispose();
+			}
 
 			return null;
 		}

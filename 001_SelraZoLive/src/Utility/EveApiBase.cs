@@ -408,8 +408,8 @@ namespace SelraZo.Live.Utility
 		}
 
 		/// <summary>
-		/// Returns on the first entry that is not None, even if later entries differ. It relies on
-		/// EveApiError ordering the ranges as AuthorisationError &lt; ServerError &lt; ClientError.
+		/// Returns on the first entry that is not None or a cache-file error, even if later entries
+		/// differ. It relies on EveApiError ordering the ranges as AuthorisationError &lt; ServerError &lt; ClientError.
 		/// Codes below AuthorisationError count as invalid user input.
 		/// </summary>
 		private UpdateResult ReportError()
@@ -417,7 +417,8 @@ namespace SelraZo.Live.Utility
 			// we will report this first, even when more errors occured, this is allowed by the Enum type
 			foreach (EveApiError error in lastErrors)
 			{
-				if (error != EveApiError.None)
+				// Cache-file errors are passed over, so the online error behind them is reported.
+				if (error != EveApiError.None && error != EveApiError.ClientMissingCacheFile && error != EveApiError.ClientCacheFileExpired && error != EveApiError.ClientCacheFileInvalidVersion)
 				{
 					if (error >= EveApiError.ClientError)
 					{
@@ -479,9 +480,12 @@ namespace SelraZo.Live.Utility
 				}
 			}
 
-			// The cache file is written whenever the first page succeeded, even if a later page
-			// broke the loop. The return value still reports that failure.
-			PersistXMLFile(document);
+			// The cache file is written whenever the first page succeeded and PersistData is on,
+			// even if a later page broke the loop. The return value still reports that failure.
+			if (persistData)
+			{
+				PersistXMLFile(document);
+			}
 			return !error;
 		}
 
@@ -534,12 +538,22 @@ namespace SelraZo.Live.Utility
 		{
 			if (File.Exists(fileName))
 			{
-				StreamReader reader = new StreamReader(fileName);
-				string data = reader.ReadToEnd();
-				reader.Close();
+				string data;
+				using (StreamReader reader = new StreamReader(fileName))
+				{
+					data = reader.ReadToEnd();
+				}
 
 				XmlDocument document = null;
-				return UpdateDataInternal(data, ref document, false, ignoreCacheExpire);
+				try
+				{
+					return UpdateDataInternal(data, ref document, false, ignoreCacheExpire);
+				}
+				catch (XmlException)
+				{
+					lastErrors.Add(EveApiError.ClientCacheFileInvalid);
+					return false;
+				}
 			}
 			else
 			{
@@ -577,7 +591,9 @@ namespace SelraZo.Live.Utility
 			// live data below. Cached data already carries it in its stored text.
 			updateTime = DateTime.Parse(updateTimeString, transferCulture) + UtcTimeDifferenceClient;
 			string cachedUntilString = rootNode["cachedUntil"].InnerText;
-			cachedUntil = DateTime.Parse(cachedUntilString, transferCulture) + UtcTimeDifferenceClient;
+			// Kept in a local until the data is accepted, so a rejected file or error reply does not
+			// arm the memory cache.
+			DateTime cachedUntil = DateTime.Parse(cachedUntilString, transferCulture) + UtcTimeDifferenceClient;
 
 			if (liveData)
 			{
@@ -586,8 +602,8 @@ namespace SelraZo.Live.Utility
 				// diff = 14:00 - 11:58 - 2h = 0:02, which rounds to 0h.
 				TimeSpan diff = updateTime - DateTime.UtcNow - UtcTimeDifferenceClient;
 				utcTimeDifferenceServer = new TimeSpan(((int) System.Math.Round(diff.TotalHours)), 0, 0);
-				updateTime += utcTimeDifferenceServer;
-				cachedUntil += utcTimeDifferenceServer;
+				updateTime -= utcTimeDifferenceServer;
+				cachedUntil -= utcTimeDifferenceServer;
 				// Writes back the server-corrected times without the client offset. A cache file
 				// read later on a client in another zone then gets that client's own offset added
 				// by the parsing above.
@@ -633,15 +649,16 @@ namespace SelraZo.Live.Utility
 				}
 			}
 
-			// Each page is processed with clearExistingData set to true. The result nodes of
-			// earlier pages are then moved into this page's document, so the persisted file holds
-			// every page.
-			ProcessXMLData(rootNode["result"], true);
+			// Only the first page is processed with clearExistingData set to true. The result nodes
+			// of earlier pages are then copied into this page's document, so the persisted file
+			// holds every page.
+			this.cachedUntil = cachedUntil;
+			ProcessXMLData(rootNode["result"], document == null);
 			if (document != null)
 			{
 				foreach (XmlNode node in document.DocumentElement["result"])
 				{
-					rootNode["result"].AppendChild(node);
+					rootNode["result"].AppendChild(result.ImportNode(node, true));
 				}
 			}
 
@@ -663,11 +680,13 @@ namespace SelraZo.Live.Utility
 				// FileMode.Create replaces any existing cache file. Any failure, including
 				// directory creation, becomes ClientCacheFileCreationError instead of an
 				// exception.
-				FileStream f = new FileStream(fileName, FileMode.Create);
-				XmlWriter xw = XmlWriter.Create(f, Configuration.CacheFormatSettings);
-				document.WriteTo(xw);
-				xw.Close();
-				f.Close();
+				using (FileStream f = new FileStream(fileName, FileMode.Create))
+				{
+					XmlWriter xw = XmlWriter.Create(f, Configuration.CacheFormatSettings);
+					document.WriteTo(xw);
+					xw.Close();
+					f.Close();
+				}
 			}
 			catch (Exception)
 			{
