@@ -587,20 +587,17 @@ namespace SelraZo
         }
 
         /// <summary>
-        /// Reverse lookup by linear scan, comparing the ToString text of each entry with the given
-        /// object rather than the reference. The first key whose text matches is returned, in
-        /// dictionary enumeration order. A null argument throws NullReferenceException, because
-        /// ToString is called on it.
+        /// Reverse lookup by linear scan, comparing the reference of each entry with the given
+        /// object, so the key of that very object is returned.
         /// </summary>
         private int GetTableID<T>(Dictionary<int, T> table, T selraZoObject) where T : class
         {
             foreach (KeyValuePair<int, T> pair in table)
             {
                 T currentObject = pair.Value;
-                // Two different objects with the same text count as equal here. For example, two
-                // groups both named "Frigate" resolve to whichever key the scan reaches first.
-                // Changing a type's ToString therefore changes which IDs this returns.
-                if (currentObject.ToString() == selraZoObject.ToString())
+                // Two different objects with the same text stay apart here. For example, two
+                // groups both named "Frigate" each resolve to their own key.
+                if (currentObject == selraZoObject)
                     return pair.Key;
             }
             // Callers receive -1 rather than an exception when nothing matches, including when the
@@ -609,7 +606,7 @@ namespace SelraZo
         }
 
         /// <summary>
-        /// Int64 version used for the stations table. It uses the same ToString matching and the
+        /// Int64 version used for the stations table. It uses the same reference matching and the
         /// same -1 result when nothing matches.
         /// </summary>
         private Int64 GetTableID<T>(Dictionary<Int64, T> table, T selraZoObject) where T : class
@@ -617,7 +614,7 @@ namespace SelraZo
             foreach (KeyValuePair<Int64, T> pair in table)
             {
                 T currentObject = pair.Value;
-                if (currentObject.ToString() == selraZoObject.ToString())
+                if (currentObject == selraZoObject)
                     return pair.Key;
             }
             return -1;//Only if there's bad data passed in. Should never happen

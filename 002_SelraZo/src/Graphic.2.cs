@@ -34,9 +34,7 @@ namespace SelraZo
 
         public override string ToString()
         {
-            // ToString falls back to FileName when Description is empty. DataCore.GetTableID
-            // matches entries on this text, so two graphics with the same text resolve to the same
-            // id.
+            // ToString falls back to FileName when Description is empty.
             if( String.IsNullOrEmpty( Description ) )
                 return FileName;
             else

@@ -34,70 +34,70 @@ namespace SelraZo {
             get => 
                 this.corporation;
             set => 
-                (this.corporation = value);
+                this.corporation = value;
         }
 
         public string Description {
             get => 
                 this.description;
             set => 
-                (this.description = value);
+                this.description = value;
         }
 
         public Icon Icon {
             get => 
                 this.icon;
             set => 
-                (this.icon = value);
+                this.icon = value;
         }
 
         public NpcCorporation MilitiaCorporation {
             get => 
                 this.militiaCorporation;
             set => 
-                (this.militiaCorporation = value);
+                this.militiaCorporation = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         public Race Race {
             get => 
                 this.race;
             set => 
-                (this.race = value);
+                this.race = value;
         }
 
         public int SizeFactor {
             get => 
                 this.sizeFactor;
             set => 
-                (this.sizeFactor = value);
+                this.sizeFactor = value;
         }
 
         public SolarSystem SolarSystem {
             get => 
                 this.solarSystem;
             set => 
-                (this.solarSystem = value);
+                this.solarSystem = value;
         }
 
         public int StationCount {
             get => 
                 this.stationCount;
             set => 
-                (this.stationCount = value);
+                this.stationCount = value;
         }
 
         public int StationSystemCount {
             get => 
                 this.stationSystemCount;
             set => 
-                (this.stationSystemCount = value);
+                this.stationSystemCount = value;
         }
 
         /// <summary>

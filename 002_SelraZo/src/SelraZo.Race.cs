@@ -16,28 +16,28 @@ namespace SelraZo {
             get => 
                 this.description;
             set => 
-                (this.description = value);
+                this.description = value;
         }
 
         public Icon Icon {
             get => 
                 this.icon;
             set => 
-                (this.icon = value);
+                this.icon = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         public string ShortDescription {
             get => 
                 this.shortDescription;
             set => 
-                (this.shortDescription = value);
+                this.shortDescription = value;
         }
 
         /// <summary>

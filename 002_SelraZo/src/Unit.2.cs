@@ -15,21 +15,21 @@ namespace SelraZo {
             get => 
                 this.description;
             set => 
-                (this.description = value);
+                this.description = value;
         }
 
         public string DisplayName {
             get => 
                 this.displayName;
             set => 
-                (this.displayName = value);
+                this.displayName = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         /// <summary>

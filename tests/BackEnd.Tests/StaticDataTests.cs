@@ -140,6 +140,9 @@ namespace BackEnd.Tests
 			Assert.Equal(60008494L, core.GetIdForObject(core.FindStation(60008494)));
 			Assert.Equal(10000043, core.GetIdForObject(core.FindRegion(10000043)));
 			Assert.Equal(-1, core.GetIdForObject(new Region { Name = "Nowhere" }));
+			// Another object of the same name is not the one in the table.
+			Assert.Equal(-1, core.GetIdForObject(new Region { Name = core.FindRegion(10000043).Name }));
+			Assert.Equal(new[] { "", " - " }, new[] { new NpcCorporationTrades().ToString(), new Contraband().ToString() });
 
 			MarketGroup planetary = Named(core.MarketGroups, "Planetary Materials");
 			Assert.Equal(new[] { "Raw Materials", "Processed Materials", "Refined Commodities", "Advanced Commodities" },

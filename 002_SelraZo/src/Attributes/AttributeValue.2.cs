@@ -20,14 +20,14 @@ namespace SelraZo.Attributes {
             get => 
                 this.attribute;
             set => 
-                (this.attribute = value);
+                this.attribute = value;
         }
 
         public double Value {
             get => 
                 this.value;
             set => 
-                (this.value = value);
+                this.value = value;
         }
 
         public override string ToString() => 

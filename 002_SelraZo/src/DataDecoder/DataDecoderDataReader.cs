@@ -280,18 +280,19 @@ namespace SelraZo.DataDecoder {
                 }
             }
             
-            // The stream is closed only after Decode returns. If Decode throws, the file handle
-            // stays open until the stream is finalized.
-            Stream stream = new FileStream(dataFile, FileMode.Open);
-            Decoder decoder = new Decoder(stream);
-            decoder.Decode();
-            // Keeps the newest timestamp over every file read so far. For example, reading files
-            // stamped T1 and then an earlier T0 leaves LastUpdateTimestamp at T1. Before any file
-            // has been read it stays DateTime.MinValue.
-            if(decoder.DecodedObjectTime>lastUpdateTimestamp) {
-                lastUpdateTimestamp = decoder.DecodedObjectTime;
+            // The file is opened for reading only, and closed even if Decode throws.
+            Decoder decoder;
+            using(Stream stream = new FileStream(dataFile, FileMode.Open, FileAccess.Read)) {
+                decoder = new Decoder(stream);
+                decoder.Decode();
+                // Keeps the newest timestamp over every file read so far. For example, reading files
+                // stamped T1 and then an earlier T0 leaves LastUpdateTimestamp at T1. Before any file
+                // has been read it stays DateTime.MinValue.
+                if(decoder.DecodedObjectTime>lastUpdateTimestamp) {
+                    lastUpdateTimestamp = decoder.DecodedObjectTime;
+                }
+                stream.Close();
             }
-            stream.Close();
 
             List<object>  dec = (List<object>)decoder.DecodedData;
 

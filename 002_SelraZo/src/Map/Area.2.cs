@@ -95,7 +95,7 @@ namespace SelraZo.Map
         {
             // The strict < operator means an area that shares any face with this one counts as not
             // contained.
-            if (area.minLocation < MinLocation)
+            if (!(area.minLocation > MinLocation))
                 return false;
             // Also false when the inner max equals the outer max on any axis.
             return area.MaxLocation < MaxLocation;
@@ -110,7 +110,7 @@ namespace SelraZo.Map
         {
             // Both checks are strict on every axis, so a point on any face, edge or corner of the
             // area counts as outside.
-            if (coordinate < MinLocation)
+            if (!(coordinate > MinLocation))
                 return false;
             // E.g. area 0..10 on each axis: (5,5,5) is inside, (0,5,5) and (10,5,5) are not.
             return coordinate < MaxLocation;

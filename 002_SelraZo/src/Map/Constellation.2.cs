@@ -13,7 +13,7 @@ namespace SelraZo.Map {
             get => 
                 this.region;
             set => 
-                (this.region = value);
+                this.region = value;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace SelraZo.Map {
             get => 
                 this.planet;
             set => 
-                (this.planet = value);
+                this.planet = value;
         }
     }
 }

@@ -31,35 +31,35 @@ namespace SelraZo.Npc {
             get => 
                 this.corporation;
             set => 
-                (this.corporation = value);
+                this.corporation = value;
         }
 
         public Division Division {
             get => 
                 this.division;
             set => 
-                (this.division = value);
+                this.division = value;
         }
 
         public int Level {
             get => 
                 this.level;
             set => 
-                (this.level = value);
+                this.level = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         public int Quality {
             get => 
                 this.quality;
             set => 
-                (this.quality = value);
+                this.quality = value;
         }
 
         [Editor("SelraZo.Design.ProductTypeCollectionEditor, SelraZo.Design", typeof(UITypeEditor)), TypeConverter(typeof(CollectionConverter))]
@@ -67,28 +67,28 @@ namespace SelraZo.Npc {
             get => 
                 this.researchFields;
             set => 
-                (this.researchFields = value);
+                this.researchFields = value;
         }
 
         public SolarSystem SolarSystem {
             get => 
                 this.solarSystem;
             set => 
-                (this.solarSystem = value);
+                this.solarSystem = value;
         }
 
         public Station Station {
             get => 
                 this.station;
             set => 
-                (this.station = value);
+                this.station = value;
         }
 
         public AgentType Type {
             get => 
                 this.type;
             set => 
-                (this.type = value);
+                this.type = value;
         }
 
         /// <summary>

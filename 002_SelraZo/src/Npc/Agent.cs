@@ -63,9 +63,7 @@ namespace SelraZo.Npc
         /// <returns></returns>
         public override string ToString()
         {
-            // GetIdForObject(Agent) matches on this text. Agents with the same name, division,
-            // level and quality therefore resolve to the same ID, and changing this format changes
-            // how agent IDs are found.
+            // Agents with the same name, division, level and quality give the same text.
             return (Name + " (" + Division + " L" + Level + " Q" + Quality + ")");
         }
 

@@ -4,9 +4,7 @@ using System.ComponentModel;
 namespace SelraZo.Npc
 {
     /// <summary>
-    /// ToString returns Name. DataCore.GetTableID matches corporations by that name, so
-    /// corporations that share a name are not told apart there, and a null Name counts as a match
-    /// with any other null.
+    /// ToString returns Name, which may be shared by several corporations or be null.
     /// </summary>
     [ System.ComponentModel.TypeConverter( typeof( ExpandableObjectConverter ) ) ]
     [Serializable]
@@ -78,8 +76,7 @@ namespace SelraZo.Npc
 
         public override string ToString()
         {
-            // Name may be null. DataCore.GetTableID compares this text, so a corporation with a
-            // null Name matches any other entry with a null Name.
+            // Name may be null.
             return Name;
         }
     }

@@ -32,9 +32,8 @@ namespace SelraZo.Npc
 
         public override string ToString()
         {
-            // A null Corporation throws here. That also breaks DataCore.GetTableID for the trades
-            // table and the property-grid display.
-            return Corporation.ToString();
+            // An unset Corporation gives an empty text.
+            return Convert.ToString(Corporation);
         }
 	}
 }

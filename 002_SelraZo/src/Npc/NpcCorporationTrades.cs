@@ -33,7 +33,7 @@ namespace SelraZo.Npc
 
         public override string ToString()
         {
-            return Corporation.ToString();
+            return Convert.ToString(Corporation);
         }
     }
 }

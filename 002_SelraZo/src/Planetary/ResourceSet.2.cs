@@ -21,14 +21,14 @@ namespace SelraZo.Planetary {
             get => 
                 this.quantity;
             set => 
-                (this.quantity = value);
+                this.quantity = value;
         }
 
         public ProductType Type {
             get => 
                 this.type;
             set => 
-                (this.type = value);
+                this.type = value;
         }
 
         /// <summary>

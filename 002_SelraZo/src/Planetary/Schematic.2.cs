@@ -29,28 +29,28 @@ namespace SelraZo.Planetary {
             get => 
                 this.cycleTime;
             set => 
-                (this.cycleTime = value);
+                this.cycleTime = value;
         }
 
         public List<ResourceSet> Input {
             get => 
                 this.input;
             set => 
-                (this.input = value);
+                this.input = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         public List<ResourceSet> Output {
             get => 
                 this.output;
             set => 
-                (this.output = value);
+                this.output = value;
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace SelraZo.Planetary {
             get => 
                 this.pins;
             set => 
-                (this.pins = value);
+                this.pins = value;
         }
     }
 }

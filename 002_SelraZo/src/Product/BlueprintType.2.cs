@@ -96,7 +96,7 @@ namespace SelraZo.Product {
             get => 
                 this.activities;
             set => 
-                (this.activities = value);
+                this.activities = value;
         }
 
         /// <summary>
@@ -147,77 +147,77 @@ namespace SelraZo.Product {
             get => 
                 this.materialModifier;
             set => 
-                (this.materialModifier = value);
+                this.materialModifier = value;
         }
 
         public int MaxProductionLimit {
             get => 
                 this.maxProductionLimit;
             set => 
-                (this.maxProductionLimit = value);
+                this.maxProductionLimit = value;
         }
 
         public ProductType Product {
             get => 
                 this.product;
             set => 
-                (this.product = value);
+                this.product = value;
         }
 
         public TimeSpan ProductionTime {
             get => 
                 this.productionTime;
             set => 
-                (this.productionTime = value);
+                this.productionTime = value;
         }
 
         public double ProductivityModifier {
             get => 
                 this.productivityModifier;
             set => 
-                (this.productivityModifier = value);
+                this.productivityModifier = value;
         }
 
         public TimeSpan ResearchCopyTime {
             get => 
                 this.researchCopyTime;
             set => 
-                (this.researchCopyTime = value);
+                this.researchCopyTime = value;
         }
 
         public TimeSpan ResearchMaterialTime {
             get => 
                 this.researchMaterialTime;
             set => 
-                (this.researchMaterialTime = value);
+                this.researchMaterialTime = value;
         }
 
         public TimeSpan ResearchProductivityTime {
             get => 
                 this.researchProductivityTime;
             set => 
-                (this.researchProductivityTime = value);
+                this.researchProductivityTime = value;
         }
 
         public TimeSpan ResearchTechTime {
             get => 
                 this.researchTechTime;
             set => 
-                (this.researchTechTime = value);
+                this.researchTechTime = value;
         }
 
         public int TechLevel {
             get => 
                 this.techLevel;
             set => 
-                (this.techLevel = value);
+                this.techLevel = value;
         }
 
         public double WasteFactor {
             get => 
                 this.wasteFactor;
             set => 
-                (this.wasteFactor = value);
+                this.wasteFactor = value;
         }
 
         /// <summary>

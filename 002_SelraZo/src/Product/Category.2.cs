@@ -15,21 +15,21 @@ namespace SelraZo.Product {
             get => 
                 this.description;
             set => 
-                (this.description = value);
+                this.description = value;
         }
 
         public Icon Icon {
             get => 
                 this.icon;
             set => 
-                (this.icon = value);
+                this.icon = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         /// <summary>

@@ -77,9 +77,8 @@ namespace SelraZo.Product
 		/// </summary>
 		public override string ToString()
 		{
-			// Throws NullReferenceException if Product or Faction is unset, since both are
-			// dereferenced without a check.
-			return Product.Name + " - " + Faction.Name;
+			// An unset Product or Faction leaves its part of the text empty.
+			return Product?.Name + " - " + Faction?.Name;
 		}
 	}
 }

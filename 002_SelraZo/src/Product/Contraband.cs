@@ -17,9 +17,8 @@ namespace SelraZo.Product
 	    
 	    public override String ToString( )
 	    {
-	    	// Product and Faction must both be set, or displaying this throws
-	    	// NullReferenceException.
-	    	return Product.Name + " - " + Faction.Name;
+	    	// An unset Product or Faction leaves its part of the text empty.
+	    	return Product?.Name + " - " + Faction?.Name;
 	    }
 	}
 }

@@ -23,14 +23,14 @@ namespace SelraZo.Product {
             get => 
                 this.resourcesNeeded;
             set => 
-                (this.resourcesNeeded = value);
+                this.resourcesNeeded = value;
         }
 
         public ProductType Type {
             get => 
                 this.type;
             set => 
-                (this.type = value);
+                this.type = value;
         }
 
         /// <summary>

@@ -19,42 +19,42 @@ namespace SelraZo.Product {
             get => 
                 this.controlTower;
             set => 
-                (this.controlTower = value);
+                this.controlTower = value;
         }
 
         public Faction Faction {
             get => 
                 this.faction;
             set => 
-                (this.faction = value);
+                this.faction = value;
         }
 
         public double MinSecurityLevel {
             get => 
                 this.minSecurityLevel;
             set => 
-                (this.minSecurityLevel = value);
+                this.minSecurityLevel = value;
         }
 
         public ControlTowerResourcePurpose Purpose {
             get => 
                 this.purpose;
             set => 
-                (this.purpose = value);
+                this.purpose = value;
         }
 
         public int Quantity {
             get => 
                 this.quantity;
             set => 
-                (this.quantity = value);
+                this.quantity = value;
         }
 
         public ProductType RequiredResource {
             get => 
                 this.requiredResource;
             set => 
-                (this.requiredResource = value);
+                this.requiredResource = value;
         }
 
         /// <summary>

@@ -30,70 +30,70 @@ namespace SelraZo.Product {
             get => 
                 this.allowManufacture;
             set => 
-                (this.allowManufacture = value);
+                this.allowManufacture = value;
         }
 
         public bool AllowRecycle {
             get => 
                 this.allowRecycle;
             set => 
-                (this.allowRecycle = value);
+                this.allowRecycle = value;
         }
 
         public bool Anchorable {
             get => 
                 this.anchorable;
             set => 
-                (this.anchorable = value);
+                this.anchorable = value;
         }
 
         public bool Anchored {
             get => 
                 this.anchored;
             set => 
-                (this.anchored = value);
+                this.anchored = value;
         }
 
         public Category Category {
             get => 
                 this.category;
             set => 
-                (this.category = value);
+                this.category = value;
         }
 
         public string Description {
             get => 
                 this.description;
             set => 
-                (this.description = value);
+                this.description = value;
         }
 
         public bool FittableNonSingleton {
             get => 
                 this.fittableNonSingleton;
             set => 
-                (this.fittableNonSingleton = value);
+                this.fittableNonSingleton = value;
         }
 
         public Icon Icon {
             get => 
                 this.icon;
             set => 
-                (this.icon = value);
+                this.icon = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         public bool UseBasePrice {
             get => 
                 this.useBasePrice;
             set => 
-                (this.useBasePrice = value);
+                this.useBasePrice = value;
         }
 
         /// <summary>

@@ -65,8 +65,7 @@ namespace SelraZo.Product
         /// <returns></returns>
         public override string ToString()
         {
-            // GetIdForObject(Group) matches on this text, so groups with the same Name resolve to
-            // one ID. A null Name returns null.
+            // Groups with the same Name give the same text. A null Name returns null.
             return (this.Name);
         }
     }

@@ -20,35 +20,35 @@ namespace SelraZo.Product {
             get => 
                 this.description;
             set => 
-                (this.description = value);
+                this.description = value;
         }
 
         public bool HasTypes {
             get => 
                 this.hasTypes;
             set => 
-                (this.hasTypes = value);
+                this.hasTypes = value;
         }
 
         public Icon Icon {
             get => 
                 this.icon;
             set => 
-                (this.icon = value);
+                this.icon = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         public MarketGroup ParentGroup {
             get => 
                 this.parentGroup;
             set => 
-                (this.parentGroup = value);
+                this.parentGroup = value;
         }
 
         /// <summary>

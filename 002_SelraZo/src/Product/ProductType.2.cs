@@ -49,140 +49,140 @@ namespace SelraZo.Product {
             get => 
                 this.attributes;
             set => 
-                (this.attributes = value);
+                this.attributes = value;
         }
 
         public double BasePrice {
             get => 
                 this.basePrice;
             set => 
-                (this.basePrice = value);
+                this.basePrice = value;
         }
 
         public BlueprintType Blueprint {
             get => 
                 this.blueprint;
             set => 
-                (this.blueprint = value);
+                this.blueprint = value;
         }
 
         public double Capacity {
             get => 
                 this.capacity;
             set => 
-                (this.capacity = value);
+                this.capacity = value;
         }
 
         public ProductType CorrespondingBlueprint {
             get => 
                 this.correspondingBlueprint;
             set => 
-                (this.correspondingBlueprint = value);
+                this.correspondingBlueprint = value;
         }
 
         public string Description {
             get => 
                 this.description;
             set => 
-                (this.description = value);
+                this.description = value;
         }
 
         public Graphic Graphic {
             get => 
                 this.graphic;
             set => 
-                (this.graphic = value);
+                this.graphic = value;
         }
 
         public Group Group {
             get => 
                 this.group;
             set => 
-                (this.group = value);
+                this.group = value;
         }
 
         public Icon Icon {
             get => 
                 this.icon;
             set => 
-                (this.icon = value);
+                this.icon = value;
         }
 
         public MarketGroup MarketGroup {
             get => 
                 this.marketGroup;
             set => 
-                (this.marketGroup = value);
+                this.marketGroup = value;
         }
 
         public double Mass {
             get => 
                 this.mass;
             set => 
-                (this.mass = value);
+                this.mass = value;
         }
 
         public List<ProductMaterial> Materials {
             get => 
                 this.materials;
             set => 
-                (this.materials = value);
+                this.materials = value;
         }
 
         public MetaGroup MetaGroup {
             get => 
                 this.metaGroup;
             set => 
-                (this.metaGroup = value);
+                this.metaGroup = value;
         }
 
         public ProductType MetaParentType {
             get => 
                 this.metaParentType;
             set => 
-                (this.metaParentType = value);
+                this.metaParentType = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         public double PortionSize {
             get => 
                 this.portionSize;
             set => 
-                (this.portionSize = value);
+                this.portionSize = value;
         }
 
         public bool Published {
             get => 
                 this.published;
             set => 
-                (this.published = value);
+                this.published = value;
         }
 
         public Race Race {
             get => 
                 this.race;
             set => 
-                (this.race = value);
+                this.race = value;
         }
 
         public double Radius {
             get => 
                 this.radius;
             set => 
-                (this.radius = value);
+                this.radius = value;
         }
 
         public double Volume {
             get => 
                 this.volume;
             set => 
-                (this.volume = value);
+                this.volume = value;
         }
 
         /// <summary>

@@ -19,14 +19,14 @@ namespace SelraZo.Production {
             get => 
                 this.costInstall;
             set => 
-                (this.costInstall = value);
+                this.costInstall = value;
         }
 
         public virtual float CostPerHour {
             get => 
                 this.costPerHour;
             set => 
-                (this.costPerHour = value);
+                this.costPerHour = value;
         }
 
         /// <summary>
@@ -43,14 +43,14 @@ namespace SelraZo.Production {
             get => 
                 this.lineCount;
             set => 
-                (this.lineCount = value);
+                this.lineCount = value;
         }
 
         public AssemblyLineType LineType {
             get => 
                 this.lineType;
             set => 
-                (this.lineType = value);
+                this.lineType = value;
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace SelraZo.Production {
             get => 
                 this.station;
             set => 
-                (this.station = value);
+                this.station = value;
         }
 
         /// <summary>

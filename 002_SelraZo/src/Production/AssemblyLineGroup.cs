@@ -118,8 +118,8 @@ namespace SelraZo.Production
         /// <returns></returns>
         public override string ToString()
         {
-            // Throws NullReferenceException when LineType is null. GetIdForObject matches on this
-            // text, so groups with the same line count and activity share an ID.
+            // Throws NullReferenceException when LineType is null. Groups with the same line count
+            // and activity give the same text.
             return(LineCount+ " " + LineType.Activity);
         }
 

@@ -39,63 +39,63 @@ namespace SelraZo.Production {
             get => 
                 this.costInstall;
             set => 
-                (this.costInstall = value);
+                this.costInstall = value;
         }
 
         public override float CostPerHour {
             get => 
                 this.costPerHour;
             set => 
-                (this.costPerHour = value);
+                this.costPerHour = value;
         }
 
         public override float DiscountPerGoodStandingPoint {
             get => 
                 this.discountPerGoodStandingPoint;
             set => 
-                (this.discountPerGoodStandingPoint = value);
+                this.discountPerGoodStandingPoint = value;
         }
 
         public override float MaximumCharacterSecurity {
             get => 
                 this.maximumCharacterSecurity;
             set => 
-                (this.maximumCharacterSecurity = value);
+                this.maximumCharacterSecurity = value;
         }
 
         public override float MaximumCorporationSecurity {
             get => 
                 this.maximumCorporationSecurity;
             set => 
-                (this.maximumCorporationSecurity = value);
+                this.maximumCorporationSecurity = value;
         }
 
         public override float MinimumCharacterSecurity {
             get => 
                 this.minimumCharacterSecurity;
             set => 
-                (this.minimumCharacterSecurity = value);
+                this.minimumCharacterSecurity = value;
         }
 
         public override float MinimumCorporationSecurity {
             get => 
                 this.minimumCorporationSecurity;
             set => 
-                (this.minimumCorporationSecurity = value);
+                this.minimumCorporationSecurity = value;
         }
 
         public override float MinimumStanding {
             get => 
                 this.minimumStanding;
             set => 
-                (this.minimumStanding = value);
+                this.minimumStanding = value;
         }
 
         public override float SurchargePerBadStandingPoint {
             get => 
                 this.surchargePerBadStandingPoint;
             set => 
-                (this.surchargePerBadStandingPoint = value);
+                this.surchargePerBadStandingPoint = value;
         }
     }
 }

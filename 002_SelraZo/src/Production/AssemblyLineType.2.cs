@@ -21,7 +21,7 @@ namespace SelraZo.Production {
             get => 
                 this.activity;
             set => 
-                (this.activity = value);
+                this.activity = value;
         }
 
         /// <summary>
@@ -31,42 +31,42 @@ namespace SelraZo.Production {
             get => 
                 this.baseMaterialMultiplier;
             set => 
-                (this.baseMaterialMultiplier = value);
+                this.baseMaterialMultiplier = value;
         }
 
         public double BaseTimeMultiplier {
             get => 
                 this.baseTimeMultiplier;
             set => 
-                (this.baseTimeMultiplier = value);
+                this.baseTimeMultiplier = value;
         }
 
         public string Description {
             get => 
                 this.description;
             set => 
-                (this.description = value);
+                this.description = value;
         }
 
         public double MinimumCostPerHour {
             get => 
                 this.minimumCostPerHour;
             set => 
-                (this.minimumCostPerHour = value);
+                this.minimumCostPerHour = value;
         }
 
         public string Name {
             get => 
                 this.name;
             set => 
-                (this.name = value);
+                this.name = value;
         }
 
         public double Volume {
             get => 
                 this.volume;
             set => 
-                (this.volume = value);
+                this.volume = value;
         }
 
         /// <summary>

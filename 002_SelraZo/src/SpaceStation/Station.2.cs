@@ -65,8 +65,7 @@ namespace SelraZo.SpaceStation
         }
 
         /// <summary>
-        /// ToString returns Name. DataCore.GetTableID matches stations by it, so stations with the
-        /// same name resolve to the same id.
+        /// ToString returns Name, which several stations may share.
         /// </summary>
         public override string ToString()
         {
