@@ -165,7 +165,7 @@ namespace SelraZo.DataDecoder
 			OpCodeFlags flags = (OpCodeFlags)(opCodeRaw & 0xC0);
 			// Only 0x00 and 0x40 are accepted. A flag value of 0x80 or 0xC0 throws rather than
 			// being decoded with an unknown meaning.
-			if((flags & OpCodeFlags.SaveReference) != OpCodeFlags.SaveReference && flags != OpCodeFlags.None) 
+			if(flags != OpCodeFlags.SaveReference && flags != OpCodeFlags.None) 
 				throw new Exception("New Flag found!");
 			if(opCodeIndex == 0 || opCodeIndex > OpCodes.MaxOpCode)
 				throw new Exception("Invalid opcode detected");

@@ -178,7 +178,7 @@ namespace SelraZo.DataDecoder
 
         public override object Decode(Decoder decoder)
         {
-            return decoder.Reader.ReadByte();
+            return decoder.Reader.ReadSByte();
         }
     }
 
@@ -445,7 +445,7 @@ namespace SelraZo.DataDecoder
 
             byte[] data = decoder.Reader.ReadBytes(length);
 
-            if (data[0] == 0x78)        // Compressed data
+            if (data.Length > 0 && data[0] == 0x78)        // Compressed data
             {
                 MemoryStream compressedStream = new MemoryStream(data);
                 Stream stream = new InflaterInputStream(compressedStream);

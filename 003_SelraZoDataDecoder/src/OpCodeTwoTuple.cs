@@ -21,10 +21,11 @@ namespace SelraZo.DataDecoder
 			var resultList = new List<object>( 2 );
 			resultList.Add( decoder.ReadOpCode() );
 
-			// In scan-only mode only the first value is read, so the list then holds a single
-			// item.
+			// In scan-only mode the second value is still read, to keep the stream in step, but
+			// the list then holds a single item.
+			var second = decoder.ReadOpCode();
 			if( !decoder.scanOnly )
-				resultList.Add( decoder.ReadOpCode() );
+				resultList.Add( second );
 
 			return resultList;
 		}

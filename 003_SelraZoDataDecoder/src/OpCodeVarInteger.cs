@@ -40,13 +40,13 @@ namespace SelraZo.DataDecoder
 			var result = 0M;
 			// The offset is the place value of the current byte. It starts at 1 and is multiplied
 			// by 256 for each byte.
-			long offset = 1;
+			decimal offset = 1;
 
 			foreach( var b in arr )
 			{
 				// For example, bytes 0x34 0x12 give 0x34 * 1 + 0x12 * 256 = 52 + 4608 = 4660.
 				result += b * offset;
-				offset = offset << 8;
+				offset = offset * 256;
 			}
 
 			return result;

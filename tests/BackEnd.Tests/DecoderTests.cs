@@ -45,10 +45,12 @@ namespace BackEnd.Tests
 
 			List<object> result = (List<object>)Decode(Stream(body.ToArray())).DecodedObject;
 
-			Assert.Equal(new object[] { 42, 1L << 40, (short)-2, (byte)200, -1, 0, 1, 2.5, true, false, null, "ascii", "\u00e9t\u00e9", 4660M },
+			Assert.Equal(new object[] { 42, 1L << 40, (short)-2, (sbyte)-56, -1, 0, 1, 2.5, true, false, null, "ascii", "\u00e9t\u00e9", 4660M },
 				result.Take(14).ToArray());
 			Assert.Equal(new List<object> { "", 'x' }, result[14]);
 			Assert.Equal(1, ((Dictionary<object, object>)result[15])["key"]);
+			// An empty alternative string, and a variable integer of eight bytes.
+			Assert.Equal(new List<object> { "", 18446744073709551615M }, Decode(Stream(0x14, 2, 0x10, 0, 0x2F, 8, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF)).DecodedObject);
 		}
 
 		[Fact]
@@ -57,6 +59,13 @@ namespace BackEnd.Tests
 			Decoder decoder = Decode(Stream(new byte[] { 0x25 }.Concat(Str(0x02, "config.Units")).ToArray()));
 			Assert.Equal("config.Units", decoder.DecodedObjectName);
 			Assert.Equal(typeof(SelraZo.DataDecoder.EveObjects.Units), decoder.DecodedEveObjectType);
+
+			// A scan reads the values it leaves out, so the next object of the stream decodes.
+			decoder = new Decoder(new MemoryStream(Stream(new byte[] { 0x2C, 0x2C }.Concat(Str(0x02, "cfg")).Concat(Str(0x02, "units")).Concat(new byte[] { 0x09 }).ToArray()).Concat(Stream(0x09)).ToArray()));
+			decoder.Scan();
+			Assert.Equal("cfg", decoder.DecodedObjectName);
+			decoder.Decode();
+			Assert.Equal(1, decoder.DecodedObject);
 
 			// A name of nested lists is joined with dots; a name that fits no table gives no type.
 			byte[] nested = new byte[] { 0x25, 0x14, 2 }.Concat(Str(0x02, "cfg")).Concat(new byte[] { 0x25 }).Concat(Str(0x02, "invmetatypes")).ToArray();
@@ -114,6 +123,7 @@ namespace BackEnd.Tests
 			Assert.Equal("Invalid opcode detected", Assert.Throws<Exception>(() => Decode(Stream(0x30))).Message);
 			Assert.Equal("Invalid opcode detected", Assert.Throws<Exception>(() => Decode(Stream(0x00))).Message);
 			Assert.Equal("New Flag found!", Assert.Throws<Exception>(() => Decode(Stream(0x81))).Message);
+			Assert.Equal("New Flag found!", Assert.Throws<Exception>(() => Decode(Stream(0xC1))).Message);
 			Assert.Throws<NotImplementedException>(() => Decode(Stream(0x2A)));
 		}
 	}
