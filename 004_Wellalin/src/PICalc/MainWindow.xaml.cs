@@ -180,7 +180,8 @@ namespace PICalc
 				bw.ProgressChanged += new ProgressChangedEventHandler(bw_ProgressChanged);
 				bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
 				bw.DoWork += new DoWorkEventHandler(bw_DoWork);
-				bw.RunWorkerAsync();
+				// The worker gets its own copy of the list, which a new calculation may clear.
+				bw.RunWorkerAsync(new List<PISchematic>(results));
 			}
 
 			// Required Materials List
@@ -195,13 +196,14 @@ namespace PICalc
 		private void bw_DoWork(object sender, DoWorkEventArgs e)
 		{
 			int workTick = 0;
+			List<PISchematic> workList = (List<PISchematic>)e.Argument;
 
-			foreach(PISchematic workSchematic in results)
+			foreach(PISchematic workSchematic in workList)
 			{
 				workSchematic.GetValueFromMarket(eveCentral);
 
 				workTick++;
-				((BackgroundWorker)sender).ReportProgress((int)(((float)workTick / (float)results.Count) * 100));
+				((BackgroundWorker)sender).ReportProgress((int)(((float)workTick / (float)workList.Count) * 100));
 			}
 		}
 
@@ -214,6 +216,8 @@ namespace PICalc
 		{
 			proEveMetrics.Visibility = System.Windows.Visibility.Hidden;
 			vbEveMetrics.Visibility = System.Windows.Visibility.Hidden;
+			if (e.Error != null)
+				MessageBox.Show(e.Error.Message);
 
 			// Update values
 			this.treeComponents.Items.Refresh();
@@ -334,7 +338,7 @@ namespace PICalc
 					"|JPEG Image (*.jpg)|*.jpg" +
 					"|Bitmap Image (*.bmp)|*.bmp" +
 					"|TIFF Image (*.tif)|*.tif" +
-					"|All Files|*.";
+					"|All Files|*.*";
 
 				sfd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				sfd.AddExtension = true;
@@ -344,11 +348,6 @@ namespace PICalc
 				if(sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					string extention = System.IO.Path.GetExtension(sfd.FileName);
-
-					if (System.IO.File.Exists(sfd.FileName))
-					{
-						System.IO.File.Delete(sfd.FileName);
-					}
 
 					// Reads the non-public ItemsHost panel so the image covers all items, not just
 					// the visible viewport.
@@ -387,6 +386,12 @@ namespace PICalc
 
 					fs.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bmp));
 
+					// An earlier file goes only once the image is ready to be written.
+					if (System.IO.File.Exists(sfd.FileName))
+					{
+						System.IO.File.Delete(sfd.FileName);
+					}
+
 					using (Stream stream = File.Create(sfd.FileName)) { fs.Save(stream); }
 
 					// Show the file once it has been allegedly written - which will help us see mistakes as we have made them
@@ -394,7 +399,7 @@ namespace PICalc
 					catch (Exception) { }
 				}
 			}
-			catch (Exception) { }
+			catch (Exception ex) { MessageBox.Show(ex.Message); }
 		}
 
 		private void mnuSaveMatsList_Click(object sender, RoutedEventArgs e)
@@ -416,7 +421,7 @@ namespace PICalc
 				System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
 
 				sfd.Filter = "CSV File (*.csv)|*.csv" +
-					"|All Files|*.";
+					"|All Files|*.*";
 
 				sfd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				sfd.AddExtension = true;
@@ -448,7 +453,7 @@ namespace PICalc
 					catch (Exception) { }
 				}
 			}
-			catch (Exception) { }
+			catch (Exception ex) { MessageBox.Show(ex.Message); }
 		}
 		#endregion
 
@@ -524,15 +529,17 @@ namespace PICalc
 			PIProduct pip = new PIProduct(item.Type, count, scm.CycleTime.TotalSeconds / scm.Output[0].Quantity);
 			parent.Components.Add(pip);
 
+			bool counted = false;
 			foreach (SelraZo.Planetary.ResourceSet subItem in scm.Input)
 			{
 				// Iterate down the resource set caclulating the necessary required inputs
 				Schematic sc = FindSchematic(subItem.Type);
 
-				if (sc == null)
+				if (sc == null && !counted)
 				{
 					// When an input has no schematic, this product, not the input, goes into
-					// required, once per such input.
+					// required, once however many such inputs it has.
+					counted = true;
 					if (required.ContainsKey(item.Type.Name))
 					{
 						required[item.Type.Name] = required[item.Type.Name] + count;
@@ -543,9 +550,9 @@ namespace PICalc
 					}
 				}
 
-				// The division is integer: 20 needed at 5 per cycle is 4 cycles, × 40 input = 160.
-				// A remainder is dropped, e.g. 7 / 5 = 1.
-				Calculate((int)subItem.Quantity * (pip.Quantity / (int)scm.Output[0].Quantity), pip, subItem, sc);
+				// Cycles are rounded up: 20 needed at 5 per cycle is 4 cycles, × 40 input = 160,
+				// and 7 / 5 takes 2 cycles.
+				Calculate((int)subItem.Quantity * (int)Math.Ceiling((double)pip.Quantity / scm.Output[0].Quantity), pip, subItem, sc);
 			}
 		}
 

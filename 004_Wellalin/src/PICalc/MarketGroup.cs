@@ -36,7 +36,7 @@ namespace PICalc
 					return MainWindow.IconPath + group.Icon.IconFile + MainWindow.IconExt;
 				}
 				// Falls back to the parent group's icon before the standard one.
-				if (group.ParentGroup.Icon != null)
+				if (group.ParentGroup != null && group.ParentGroup.Icon != null)
 				{
 					return MainWindow.IconPath + group.ParentGroup.Icon.IconFile + MainWindow.IconExt;
 				}

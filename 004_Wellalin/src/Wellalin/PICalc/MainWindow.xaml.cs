@@ -297,6 +297,8 @@ namespace Wellalin.PICalc
         void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             gridPrices.Visibility = System.Windows.Visibility.Hidden;
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
             // Refreshing makes the tree re-read the prices set during the lookup, and ShowTotal
             // then sums them.
             treeComponents.Items.Refresh();
@@ -441,22 +443,22 @@ namespace Wellalin.PICalc
             try
             {
                 var saveFile = new System.Windows.Forms.SaveFileDialog();
-                saveFile.Filter = "PNG Image (*.png)|*.png|GIF Image (*.gif)|*.gif|JPEG Image (*.jpg)|*.jpg|Bitmap Image (*.bmp)|*.bmp|TIFF Image (*.tif)|*.tif|All Files|*.";
+                saveFile.Filter = "PNG Image (*.png)|*.png|GIF Image (*.gif)|*.gif|JPEG Image (*.jpg)|*.jpg|Bitmap Image (*.bmp)|*.bmp|TIFF Image (*.tif)|*.tif|All Files|*.*";
                 saveFile.FileName = "PI Production Graph";
                 saveFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 saveFile.AddExtension = true;
                 saveFile.DefaultExt = ".png";
                 if (saveFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    if (File.Exists(saveFile.FileName)) File.Delete(saveFile.FileName);
                     // ItemsHost is a non-public property read through reflection. Rendering that
                     // panel captures the laid-out items rather than just the visible scroll area.
                     Panel visual = (Panel)typeof(TreeView).InvokeMember("ItemsHost", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.GetProperty, null, treeComponents, null);
                     SaveVisualToImage(saveFile.FileName, visual);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -466,27 +468,27 @@ namespace Wellalin.PICalc
             try
             {
                 var saveFile = new System.Windows.Forms.SaveFileDialog();
-                saveFile.Filter = "PNG Image (*.png)|*.png|GIF Image (*.gif)|*.gif|JPEG Image (*.jpg)|*.jpg|Bitmap Image (*.bmp)|*.bmp|TIFF Image (*.tif)|*.tif|All Files|*.";
+                saveFile.Filter = "PNG Image (*.png)|*.png|GIF Image (*.gif)|*.gif|JPEG Image (*.jpg)|*.jpg|Bitmap Image (*.bmp)|*.bmp|TIFF Image (*.tif)|*.tif|All Files|*.*";
                 saveFile.FileName = "PI Materials List";
                 saveFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 saveFile.AddExtension = true;
                 saveFile.DefaultExt = ".png";
                 if (saveFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    if (File.Exists(saveFile.FileName)) File.Delete(saveFile.FileName);
                     Panel visual = (Panel)typeof(ListView).InvokeMember("ItemsHost", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.GetProperty, null, lstMaterials, null);
                     SaveVisualToImage(saveFile.FileName, visual);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
         static void SaveVisualToImage(string fileName, FrameworkElement visual)
         {
             // At 96 DPI one pixel equals one device-independent unit. A panel of zero size is
-            // rejected here, and the caller's catch swallows the exception.
+            // rejected here, and the caller's catch shows the exception.
             RenderTargetBitmap bitmap = new RenderTargetBitmap((int)visual.ActualWidth, (int)visual.ActualHeight, 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
             bitmap.Render(visual);
             BitmapEncoder encoder;
@@ -500,6 +502,8 @@ namespace Wellalin.PICalc
             else encoder = new PngBitmapEncoder();
 
             encoder.Frames.Add(BitmapFrame.Create(bitmap));
+            // An earlier file goes only once the image is ready to be written.
+            if (File.Exists(fileName)) File.Delete(fileName);
             using (Stream stream = File.Create(fileName))
                 encoder.Save(stream);
 
@@ -519,7 +523,7 @@ namespace Wellalin.PICalc
             try
             {
                 var saveFile = new System.Windows.Forms.SaveFileDialog();
-                saveFile.Filter = "CSV File (*.csv)|*.csv|All Files|*.";
+                saveFile.Filter = "CSV File (*.csv)|*.csv|All Files|*.*";
                 saveFile.FileName = "PI Materials List";
                 saveFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 saveFile.AddExtension = true;
@@ -559,8 +563,9 @@ namespace Wellalin.PICalc
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -615,6 +620,7 @@ namespace Wellalin.PICalc
             PIProduct product = new PIProduct(item.Type, count, scm.CycleTime.TotalSeconds / scm.Output[0].Quantity);
             parent.Components.Add(product);
 
+            bool counted = false;
             foreach (ResourceSet input in scm.Input)
             {
                 Schematic inputSchematic = FindSchematic(input.Type);
@@ -628,12 +634,16 @@ namespace Wellalin.PICalc
                         requiredMaterials.Add(key, new RequiredMaterial(item.Type, 0, input.Type, 0, GetPlanetTypes(input.Type)));
 
                     // The same processed material can be reached through several branches, so its
-                    // quantities add up across the whole tree rather than being set once.
-                    requiredMaterials[key].ProcessedQuantity += count;
-                    // product.Quantity / output quantity is the number of cycles needed. The raw
-                    // input per cycle is then multiplied by that. For example, 20 units from a
-                    // 5-unit cycle is 4 cycles, so 3000 raw per cycle becomes 12000.
-                    requiredMaterials[key].RawQuantity += input.Quantity * (product.Quantity / scm.Output[0].Quantity);
+                    // quantities add up across the whole tree, once for each branch however many
+                    // raw inputs it has.
+                    if (!counted)
+                        requiredMaterials[key].ProcessedQuantity += count;
+                    counted = true;
+                    // product.Quantity / output quantity, rounded up, is the number of cycles needed.
+                    // The raw input per cycle is then multiplied by that. For example, 20 units from
+                    // a 5-unit cycle is 4 cycles, so 3000 raw per cycle becomes 12000; 22 units take
+                    // 5 cycles.
+                    requiredMaterials[key].RawQuantity += input.Quantity * (int)Math.Ceiling((double)product.Quantity / scm.Output[0].Quantity);
 
                     // With "Assume processed materials" ticked, a product built directly from raw
                     // inputs has ClearTime called on it. Its time then drops out of the totals.
@@ -644,7 +654,7 @@ namespace Wellalin.PICalc
                 {
                     // The child count is input-per-cycle times the number of cycles this product
                     // needs, using the same scaling as the raw quantity above.
-                    Calculate(input.Quantity * (product.Quantity / scm.Output[0].Quantity), product, input, inputSchematic);
+                    Calculate(input.Quantity * (int)Math.Ceiling((double)product.Quantity / scm.Output[0].Quantity), product, input, inputSchematic);
                 }
             }
         }
@@ -742,6 +752,8 @@ namespace Wellalin.PICalc
                 ExpandAll(pio);
 
             treeComponents.Items.Refresh();
+            // The refresh drops the item containers; laying out makes them anew.
+            treeComponents.UpdateLayout();
             ((TreeViewItem)treeComponents.ItemContainerGenerator.ContainerFromIndex(0)).IsSelected = false;
         }
 

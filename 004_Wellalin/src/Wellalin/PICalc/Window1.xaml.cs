@@ -23,11 +23,11 @@ namespace Wellalin.PICalc
 			this.lblVersion.Content = "PICalc v" + version.Major + "." + version.Minor;
 
 			//Load help file into place at runtime.
-			FileStream fileStream = File.Open("PICalc Help.rtf", FileMode.Open, FileAccess.Read, FileShare.Read);
 			FlowDocument doc = new FlowDocument();
 			TextRange range = new TextRange(doc.ContentStart, doc.ContentEnd);
-			// Replaces the empty document's content with the RTF.
-			range.Load(fileStream, System.Windows.DataFormats.Rtf);
+			// Replaces the empty document's content with the RTF; the file is closed once read.
+			using (FileStream fileStream = File.Open("PICalc Help.rtf", FileMode.Open, FileAccess.Read, FileShare.Read))
+				range.Load(fileStream, System.Windows.DataFormats.Rtf);
 			this.fraHelp.Document = doc;
 		}
 		#endregion

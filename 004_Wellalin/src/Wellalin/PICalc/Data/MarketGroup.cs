@@ -46,13 +46,12 @@ namespace Wellalin.PICalc.Data
 		{
 			get
 			{
-				// Prefers its own icon, then the parent group's icon, then the fallback. A group
-				// with no icon must have a parent, or this throws.
+				// Prefers its own icon, then the parent group's icon, then the fallback.
 				if (group.Icon != null)
 				{
 					return IconHelper.GetIcon(group.Icon);
 				}
-				else if (group.ParentGroup.Icon != null) // a few market groups don't have specific icons, so use their parent group's
+				else if (group.ParentGroup != null && group.ParentGroup.Icon != null) // a few market groups don't have specific icons, so use their parent group's
 				{
 					return IconHelper.GetIcon(group.ParentGroup.Icon);
 				}
