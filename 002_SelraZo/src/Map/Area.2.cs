@@ -93,7 +93,7 @@ namespace SelraZo.Map
         /// <returns><c>true</c> if <paramref name="area"/> is contained in the area; <c>false</c> otherwise.</returns>
         public bool Contains(Area area)
         {
-            // The strict < operator means an area that shares any face with this one counts as not
+            // The strict > and < operators mean an area that shares any face with this one counts as not
             // contained.
             if (!(area.minLocation > MinLocation))
                 return false;
