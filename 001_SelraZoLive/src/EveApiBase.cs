@@ -661,8 +661,8 @@ namespace SelraZo.Live
                 }
                 updateTime -= utcTimeDifferenceServer;
                 cachedUntil -= utcTimeDifferenceServer;
-                // Times are written back in server form, minus the client offset, so a cache read
-                // adding that offset gets the same local values.
+                // Times are written back as UTC, minus the client offset, so a cache read adding
+                // that offset gets the same local values.
                 root["currentTime"].InnerText = (updateTime - UtcTimeDifferenceClient).ToString(transferCulture);
                 root["cachedUntil"].InnerText = (cachedUntil - UtcTimeDifferenceClient).ToString(transferCulture);
                 // Stored so a cache load can restore the server offset without a live request.

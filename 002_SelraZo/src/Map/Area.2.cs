@@ -93,8 +93,8 @@ namespace SelraZo.Map
         /// <returns><c>true</c> if <paramref name="area"/> is contained in the area; <c>false</c> otherwise.</returns>
         public bool Contains(Area area)
         {
-            // The strict > and < operators mean an area that shares any face with this one counts as not
-            // contained.
+            // The strict > and < operators mean an area that shares any face with this one counts
+            // as not contained.
             if (!(area.minLocation > MinLocation))
                 return false;
             // Also false when the inner max equals the outer max on any axis.
