@@ -93,21 +93,18 @@ namespace SelraZo.Live
         {
             // Looks for an attribute first, then a child element with the same name, and returns
             // null when neither exists or the node is null.
-            string value;
             if (node != null)
             {
                 if (attributeName == null)
                 {
-                    value = node.InnerText;
-                    return value;
+                    return node.InnerText;
                 }
                 else
                 {
                     XmlAttribute xmlAttribute = node.Attributes[attributeName];
                     if (xmlAttribute != null)
                     {
-                        value = xmlAttribute.Value;
-                        return value;
+                        return xmlAttribute.Value;
                     }
                     else
                     {
@@ -115,22 +112,16 @@ namespace SelraZo.Live
                         // children fall through to null.
                         if (node[attributeName] == null)
                         {
-                            value = null;
-                            return value;
+                            return null;
                         }
                         else
                         {
-                            value = node[attributeName].InnerText;
-                            return value;
+                            return node[attributeName].InnerText;
                         }
                     }
                 }
             }
-            else
-            {
-                value = null;
-            }
-            return value;
+            return null;
         }
         private void cacheTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -249,35 +240,30 @@ namespace SelraZo.Live
         protected static bool ReadXmlBool(XmlNode node, string attributeName)
         {
             string str = EveApiBase.AttributeValue(node, attributeName);
-            bool result;
             if (string.IsNullOrEmpty(str))
             {
-                result = false;
-                return result;
+                return false;
             }
             else
             {
                 if (string.Compare(str, "true", StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    result = true;
-                    return result;
+                    return true;
                 }
                 else
                 {
                     if (string.Compare(str, "false", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        result = false;
-                        return result;
+                        return false;
                     }
                     else
                     {
                         // Any text other than true or false must be an integer, and values above
                         // zero count as true; other text throws FormatException.
-                        result = (int.Parse(str, EveApiBase.transferCulture) > 0);
+                        return int.Parse(str, EveApiBase.transferCulture) > 0;
                     }
                 }
             }
-            return result;
         }
         /// <summary>
         /// Returns a DateTime value of a XmlNode.
@@ -329,18 +315,15 @@ namespace SelraZo.Live
         protected static decimal ReadXmlDecimal(XmlNode node, string attributeName)
         {
             string str = EveApiBase.AttributeValue(node, attributeName);
-            decimal result;
             if (string.IsNullOrEmpty(str))
             {
                 // -1 marks a missing value, so callers cannot tell it from a real -1.
-                result = -1;
-                return result;
+                return -1;
             }
             else
             {
-                result = decimal.Parse(str, EveApiBase.transferCulture);
+                return decimal.Parse(str, EveApiBase.transferCulture);
             }
-            return result;
         }
         /// <summary>
         /// Returns a double value of a XmlNode.
@@ -360,19 +343,16 @@ namespace SelraZo.Live
         protected static double ReadXmlDouble(XmlNode node, string attributeName)
         {
             string str = EveApiBase.AttributeValue(node, attributeName);
-            double result;
             if (string.IsNullOrEmpty(str))
             {
                 // NaN marks a missing value; NaN never compares equal, so test for it with
                 // double.IsNaN.
-                result = double.NaN;
-                return result;
+                return double.NaN;
             }
             else
             {
-                result = double.Parse(str, EveApiBase.transferCulture);
+                return double.Parse(str, EveApiBase.transferCulture);
             }
-            return result;
         }
         /// <summary>
         /// Returns a int value of a XmlNode.
@@ -436,7 +416,7 @@ namespace SelraZo.Live
             string str = EveApiBase.AttributeValue(node, attributeName);
             if (string.IsNullOrEmpty(str))
             {
-                return (long)(-1);
+                return -1;
             }
             else
             {
@@ -503,34 +483,29 @@ namespace SelraZo.Live
         /// </summary>
         private UpdateResult ReportError()
         {
-            UpdateResult result;
             foreach (EveApiError error in lastErrors)
             {
                 if ((int)error > 0)
                 {
                     if (error >= EveApiError.ServerErrorTemporary)
                     {
-                        result = UpdateResult.ErrorFromOnlineTemporaryError;
-                        return result;
+                        return UpdateResult.ErrorFromOnlineTemporaryError;
                     }
                     else
                     {
                         if (error >= EveApiError.ServerErrorInternalFailure)
                         {
-                            result = UpdateResult.ErrorFromOnlineInternalServerError;
-                            return result;
+                            return UpdateResult.ErrorFromOnlineInternalServerError;
                         }
                         else
                         {
                             if (error >= EveApiError.ServerErrorRequestDenied)
                             {
-                                result = UpdateResult.ErrorFromOnlineAuthenticationFailed;
-                                return result;
+                                return UpdateResult.ErrorFromOnlineAuthenticationFailed;
                             }
                             else
                             {
-                                result = UpdateResult.ErrorFromOnlineUserInputInvalid;
-                                return result;
+                                return UpdateResult.ErrorFromOnlineUserInputInvalid;
                             }
                         }
                     }
@@ -633,7 +608,7 @@ namespace SelraZo.Live
             // Server times are read as UTC and moved to client local time with the client's
             // rounded whole-hour offset.
             updateTime = DateTime.Parse(currentTime, transferCulture, DateTimeStyles.None) + UtcTimeDifferenceClient;
-            if ((root["cachedUntil"] != null))
+            if (root["cachedUntil"] != null)
             {
                 string serverUntilTime = root["cachedUntil"].InnerText;
                 cachedUntil = DateTime.Parse(serverUntilTime, transferCulture, DateTimeStyles.None) + UtcTimeDifferenceClient;
@@ -647,15 +622,15 @@ namespace SelraZo.Live
                 cachedTime.InnerText = (cachedUntil - UtcTimeDifferenceClient).ToString(transferCulture);
                 root.AppendChild(cachedTime);
             }
-            if ((liveData))
+            if (liveData)
             {
                 // Server offset in whole hours from the client clock. Example: server 12:00 UTC
                 // read as 14:00 local with client offset +2 and UtcNow 12:00 gives 0.
                 TimeSpan serverDiff = (updateTime - DateTime.UtcNow) - UtcTimeDifferenceClient;
-                utcTimeDifferenceServer = new TimeSpan(((int)Math.Round(serverDiff.TotalHours)), 0, 0);
+                utcTimeDifferenceServer = new TimeSpan((int)Math.Round(serverDiff.TotalHours), 0, 0);
                 // Caps live expiry at 24 hours ahead so a long server cache time cannot keep stale
                 // data.
-                if ((cachedUntil > (DateTime.Now + new TimeSpan(24, 0, 0))))
+                if (cachedUntil > DateTime.Now + new TimeSpan(24, 0, 0))
                 {
                     cachedUntil = DateTime.Now + new TimeSpan(24, 0, 0);
                 }
@@ -675,14 +650,14 @@ namespace SelraZo.Live
                 cacheVersion.InnerText = EveApiConfiguration.CompatibleVersion;
                 root.AppendChild(cacheVersion);
                 XmlNode errorNode = root["error"];
-                if ((errorNode != null))
+                if (errorNode != null)
                 {
                     if (errorNode.Attributes["code"] != null)
                     {
                         // The server code is cast straight to EveApiError, so unknown codes become
                         // unnamed enum values that ReportError still ranks by number.
                         int errorValue = int.Parse(errorNode.Attributes["code"].Value, transferCulture);
-                        lastErrors.Add(((EveApiError)(errorValue)));
+                        lastErrors.Add((EveApiError)errorValue);
                     }
                     else
                     {
@@ -715,7 +690,7 @@ namespace SelraZo.Live
             }
             // Only the first part is processed with clearing set; later pages add to its data.
             ProcessXmlData(root["result"], document == null);
-            if ((document != null))
+            if (document != null)
             {
                 // Later parts append only the first rowset under result into the document that
                 // will be saved.

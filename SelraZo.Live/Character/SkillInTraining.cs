@@ -131,10 +131,10 @@ namespace SelraZo.Live.Character
         {
             get
             {
-                int differece = this.SkillPointsTarget - this.SkillPointsAtStart;
+                int difference = this.SkillPointsTarget - this.SkillPointsAtStart;
                 // The int difference is divided by a double, so the result is a floating-point
                 // rate that is not truncated.
-                return differece / this.TrainingDuration.TotalSeconds;
+                return difference / this.TrainingDuration.TotalSeconds;
             }
         }
 

@@ -49,8 +49,7 @@ namespace SelraZo.Live.Generic
 
       for (int i = 0; i < characterNamesToLookup.Count; i++)
       {
-        string nam = characterNamesToLookup[i];
-        sb.Append(nam);
+        sb.Append(characterNamesToLookup[i]);
         if (i < characterNamesToLookup.Count - 1)
         {
           sb.Append(',');

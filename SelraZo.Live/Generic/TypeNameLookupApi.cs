@@ -32,8 +32,7 @@ namespace SelraZo.Live.Generic
             // Joins the IDs with commas and no trailing comma, so [34, 35] becomes "34,35".
             for (int index = 0; index < this.typeIDsToLookup.Count; index++)
             {
-                string text1 = this.TypeIDsToLookup[index].ToString();
-                builder.Append(text1);
+                builder.Append(this.TypeIDsToLookup[index].ToString());
                 if (index < (this.typeIDsToLookup.Count - 1))
                 {
                     builder.Append(',');
