@@ -8,7 +8,6 @@ namespace SelraZo.Live
     public abstract class AuthenticatedEveApi : EveApiBase
     {
         #region Protected constructors
-        // Constructors
         /// <summary>
         /// Initializes a new instance of the AuthenticatedEveApi class.
         /// </summary>

@@ -16,7 +16,6 @@ namespace SelraZo.Live
     public abstract class EveApiBase
     {
         #region Private fields
-        // Variables
         private string apiVersion;
         /// <summary>
         /// MinValue leaves CacheTimeRemaining negative until a document has been parsed, so no
@@ -88,7 +87,6 @@ namespace SelraZo.Live
         #endregion
 
         #region Private and protected methods
-        // Methods
         private static string AttributeValue(XmlNode node, string attributeName)
         {
             // Looks for an attribute first, then a child element with the same name, and returns

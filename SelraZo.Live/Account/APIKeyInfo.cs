@@ -11,7 +11,6 @@ namespace SelraZo.Live.Account
     public class APIKeyInfo
     {
         #region Private fields
-        // Variables
         private List<AccountCharacter> characters;
         #endregion
 
