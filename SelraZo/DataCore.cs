@@ -306,7 +306,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Attribute selraZoObject)
         {
-            return (GetTableID(this.attributesTable, selraZoObject));
+            return GetTableID(this.attributesTable, selraZoObject);
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(AttributeType selraZoObject)
         {
-            return (GetTableID(this.attributeTypesTable, selraZoObject));
+            return GetTableID(this.attributeTypesTable, selraZoObject);
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Faction selraZoObject)
         {
-            return (GetTableID(this.factionsTable, selraZoObject));
+            return GetTableID(this.factionsTable, selraZoObject);
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Graphic selraZoObject)
         {
-            return (GetTableID(this.graphicsTable, selraZoObject));
+            return GetTableID(this.graphicsTable, selraZoObject);
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Icon selraZoObject)
         {
-            return (GetTableID(this.iconsTable, selraZoObject));
+            return GetTableID(this.iconsTable, selraZoObject);
         }
 
         /// <summary>
@@ -356,7 +356,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Celestial selraZoObject)
         {
-            return (GetTableID(this.celestialsTable, selraZoObject));
+            return GetTableID(this.celestialsTable, selraZoObject);
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Constellation selraZoObject)
         {
-            return (GetTableID(this.constellationsTable, selraZoObject));
+            return GetTableID(this.constellationsTable, selraZoObject);
         }
 
         /// <summary>
@@ -376,7 +376,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Region selraZoObject)
         {
-            return (GetTableID(this.regionsTable, selraZoObject));
+            return GetTableID(this.regionsTable, selraZoObject);
         }
 
         /// <summary>
@@ -386,7 +386,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(SolarSystem selraZoObject)
         {
-            return (GetTableID(this.solarSystemsTable, selraZoObject));
+            return GetTableID(this.solarSystemsTable, selraZoObject);
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Universe selraZoObject)
         {
-            return (GetTableID(this.universeTable, selraZoObject));
+            return GetTableID(this.universeTable, selraZoObject);
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Agent selraZoObject)
         {
-            return (GetTableID(this.agentsTable, selraZoObject));
+            return GetTableID(this.agentsTable, selraZoObject);
         }
 
         /// <summary>
@@ -416,7 +416,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(NpcCorporation selraZoObject)
         {
-            return (GetTableID(this.npcCorporationsTable, selraZoObject));
+            return GetTableID(this.npcCorporationsTable, selraZoObject);
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(NpcCorporationTrades selraZoObject)
         {
-            return (GetTableID(this.npcCorporationTradesTable, selraZoObject));
+            return GetTableID(this.npcCorporationTradesTable, selraZoObject);
 
         }
 
@@ -437,7 +437,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Schematic selraZoObject)
         {
-            return (GetTableID(this.planetSchematicsTable, selraZoObject));
+            return GetTableID(this.planetSchematicsTable, selraZoObject);
         }
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Category selraZoObject)
         {
-            return (GetTableID(this.categoriesTable, selraZoObject));
+            return GetTableID(this.categoriesTable, selraZoObject);
         }
 
         /// <summary>
@@ -457,7 +457,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Contraband selraZoObject)
         {
-            return (GetTableID(this.contrabandsTable, selraZoObject));
+            return GetTableID(this.contrabandsTable, selraZoObject);
         }
 
         /// <summary>
@@ -467,7 +467,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(ControlTower selraZoObject)
         {
-            return (GetTableID(this.controlTowerTable, selraZoObject));
+            return GetTableID(this.controlTowerTable, selraZoObject);
         }
 
         /// <summary>
@@ -477,7 +477,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Group selraZoObject)
         {
-            return (GetTableID(this.groupsTable, selraZoObject));
+            return GetTableID(this.groupsTable, selraZoObject);
         }
 
         /// <summary>
@@ -487,7 +487,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(MarketGroup selraZoObject)
         {
-            return (GetTableID(this.marketGroupsTable, selraZoObject));
+            return GetTableID(this.marketGroupsTable, selraZoObject);
         }
 
         /// <summary>
@@ -497,7 +497,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(ProductType selraZoObject)
         {
-            return (GetTableID(this.productTypesTable, selraZoObject));
+            return GetTableID(this.productTypesTable, selraZoObject);
         }
 
         /// <summary>
@@ -507,7 +507,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(AssemblyLineGroup selraZoObject)
         {
-            return (GetTableID(this.assemblyLineGroupsTable, selraZoObject));
+            return GetTableID(this.assemblyLineGroupsTable, selraZoObject);
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(AssemblyLineType selraZoObject)
         {
-            return (GetTableID(this.assemblyLineTypesTable, selraZoObject));
+            return GetTableID(this.assemblyLineTypesTable, selraZoObject);
         }
 
         /// <summary>
@@ -527,7 +527,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Race selraZoObject)
         {
-            return (GetTableID(this.racesTable, selraZoObject));
+            return GetTableID(this.racesTable, selraZoObject);
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int64 GetIdForObject(Station selraZoObject)
         {
-            return (GetTableID(this.stationsTable, selraZoObject));
+            return GetTableID(this.stationsTable, selraZoObject);
         }
 
         /// <summary>
@@ -547,7 +547,7 @@ namespace SelraZo
         /// <returns></returns>
         public Int32 GetIdForObject(Unit selraZoObject)
         {
-            return (GetTableID(this.unitsTable, selraZoObject));
+            return GetTableID(this.unitsTable, selraZoObject);
         }
 
         /// <summary>
@@ -565,7 +565,7 @@ namespace SelraZo
                 if (group.ParentGroup == parent)
                     result.Add(group);
 
-            return (result);
+            return result;
         }
 
         /// <summary>
@@ -583,7 +583,7 @@ namespace SelraZo
                 if (productType.MarketGroup == parent)
                     result.Add(productType);
 
-            return (result);
+            return result;
         }
 
         /// <summary>
@@ -895,7 +895,7 @@ namespace SelraZo
 
             // "N0" uses the current culture's group separator. For example, a total of 12345
             // prints as "DataCore: 12,345 elements" under an English culture.
-            return ("DataCore: " + n.ToString("N0") + " elements");
+            return "DataCore: " + n.ToString("N0") + " elements";
         }
     }
 }

@@ -465,10 +465,10 @@ namespace SelraZo
             {
                 // Only natural-object celestials carry statistics. Rows for other kinds, or for
                 // unknown IDs, are ignored.
-                NaturalObjectCelestial planetNoumenon = Core.FindCelestial(ReadID(0)) as NaturalObjectCelestial;
-                if (planetNoumenon != null)
+                NaturalObjectCelestial celestial = Core.FindCelestial(ReadID(0)) as NaturalObjectCelestial;
+                if (celestial != null)
                 {
-                    NaturalObjectCelestial.CelestialStatistics statistics = planetNoumenon.Statistics;
+                    NaturalObjectCelestial.CelestialStatistics statistics = celestial.Statistics;
                     statistics.Temperature = ReadDouble(1);
                     statistics.Luminosity = ReadDouble(3);
                     statistics.Age = ReadDouble(4);
@@ -489,7 +489,7 @@ namespace SelraZo
                     // The record is filled and then assigned back as a whole. Keep this
                     // assignment: if the statistics type is a value type, the edits above would
                     // otherwise be lost.
-                    planetNoumenon.Statistics = statistics;
+                    celestial.Statistics = statistics;
                 }
             }
             DeInitDataStream();
@@ -500,7 +500,7 @@ namespace SelraZo
             InitDataStream("mapConstellations.csv");
             while (ReadEntry())
             {
-                Constellation cons = new Constellation
+                Constellation constellation = new Constellation
                 {
                     Region = Core.FindRegion(ReadID(0)),
                     Name = ReadString(2),
@@ -511,11 +511,11 @@ namespace SelraZo
                 };
                 // A constellation without its own faction inherits the region's, so regions must
                 // be loaded first.
-                if (cons.Faction == null && cons.Region != null)
+                if (constellation.Faction == null && constellation.Region != null)
                 {
-                    cons.Faction = cons.Region.Faction;
+                    constellation.Faction = constellation.Region.Faction;
                 }
-                Core.constellationsTable.Add(ReadID(1), cons);
+                Core.constellationsTable.Add(ReadID(1), constellation);
             }
             DeInitDataStream();
         }
@@ -819,12 +819,12 @@ namespace SelraZo
                 }
                 else
                 {
-                    NpcCorporationTrades nct = new NpcCorporationTrades
+                    NpcCorporationTrades trades = new NpcCorporationTrades
                     {
                         Corporation = Core.npcCorporationsTable[ReadID(0)]
                     };
-                    nct.ProductType.Add(Core.FindProductType(ReadID(1)));
-                    Core.npcCorporationTradesTable.Add(ReadID(0), nct);
+                    trades.ProductType.Add(Core.FindProductType(ReadID(1)));
+                    Core.npcCorporationTradesTable.Add(ReadID(0), trades);
                 }
             }
             DeInitDataStream();

@@ -44,8 +44,7 @@ namespace SelraZo.Map
         {
             get
             {
-                float retVal = MaxLocation.X - MinLocation.X;
-                return retVal;
+                return MaxLocation.X - MinLocation.X;
             }
         }
 
@@ -53,8 +52,7 @@ namespace SelraZo.Map
         {
             get
             {
-                float retVal = MaxLocation.Y - MinLocation.Y;
-                return retVal;
+                return MaxLocation.Y - MinLocation.Y;
             }
         }
 
@@ -62,8 +60,7 @@ namespace SelraZo.Map
         {
             get
             {
-                float retVal = MaxLocation.Z - MinLocation.Z;
-                return retVal;
+                return MaxLocation.Z - MinLocation.Z;
             }
         }
 
@@ -73,12 +70,12 @@ namespace SelraZo.Map
         /// </summary>
         public bool Contains(Area area)
         {
-            return ((area.MinLocation > MinLocation) && (area.MaxLocation < MaxLocation));
+            return area.MinLocation > MinLocation && area.MaxLocation < MaxLocation;
         }
 
         public bool Contains(Coordinate coordinate)
         {
-            return ((coordinate > MinLocation) && (coordinate < MaxLocation));
+            return coordinate > MinLocation && coordinate < MaxLocation;
         }
 
         public override string ToString()

@@ -66,7 +66,7 @@ namespace SelraZo.Product
         public override string ToString()
         {
             // Groups with the same Name give the same text. A null Name returns null.
-            return (this.Name);
+            return this.Name;
         }
     }
 }
