@@ -675,16 +675,15 @@ namespace SelraZo.DataDecoder
             if (strName == null)
                 throw new Exception("Invalid Object");
 
-            InternalObjects.InternalObject newObj;
-            newObj = this.CreateInternalObject(strName);
+            InternalObjects.InternalObject internalObject = this.CreateInternalObject(strName);
 
-            if (newObj != null)
-                newObj.Create(arguments);
+            if (internalObject != null)
+                internalObject.Create(arguments);
 
-            return newObj;
+            return internalObject;
         }
 
-        private SelraZo.DataDecoder.InternalObjects.InternalObject CreateInternalObject(string name)
+        private InternalObjects.InternalObject CreateInternalObject(string name)
         {
             switch (name)
             {
@@ -692,7 +691,7 @@ namespace SelraZo.DataDecoder
                     return new InternalObjects.ObjectCachingCachedObject();
 
                 case "util.Rowset":
-                    return new SelraZo.DataDecoder.InternalObjects.ObjectRowset();
+                    return new InternalObjects.ObjectRowset();
 
                 default :
                     return null;
@@ -943,10 +942,10 @@ namespace SelraZo.DataDecoder
             decoder.ReadOpCode();
             decoder.ReadOpCode();
 
-            InternalObjects.BlueDBRowDescriptor retval = new SelraZo.DataDecoder.InternalObjects.BlueDBRowDescriptor();
-            retval.Create((List<object>)list);
+            InternalObjects.BlueDBRowDescriptor rowDescriptor = new InternalObjects.BlueDBRowDescriptor();
+            rowDescriptor.Create((List<object>)list);
 
-            return retval;
+            return rowDescriptor;
         }
     }
 
@@ -968,12 +967,12 @@ namespace SelraZo.DataDecoder
 
         public override object Decode(Decoder decoder)
         {
-            object rdh = decoder.ReadOpCode();
+            object rowDescriptor = decoder.ReadOpCode();
             while (decoder.Reader.PeekChar() == '*')
             {
                 decoder.ReadOpCode();
             }
-            return rdh;
+            return rowDescriptor;
         }
     }
 
