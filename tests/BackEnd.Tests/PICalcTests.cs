@@ -13,7 +13,7 @@ namespace BackEnd.Tests
 		public void CompiledPagesAndFallbackIconSitWhereStartupUriAndHelpLook()
 		{
 			string output = System.AppDomain.CurrentDomain.BaseDirectory.Substring(Path.Combine(StubServer.Root, "tests", "BackEnd.Tests").Length).Trim(Path.DirectorySeparatorChar);
-			Assembly program = Assembly.ReflectionOnlyLoadFrom(Path.Combine(StubServer.Root, "004_Wellalin", output, "Wellalin.PICalc.exe"));
+			Assembly program = Assembly.ReflectionOnlyLoadFrom(Path.Combine(StubServer.Root, "Wellalin.PICalc", output, "Wellalin.PICalc.exe"));
 			List<string> names = new List<string>();
 			using(ResourceReader reader = new ResourceReader(program.GetManifestResourceStream("Wellalin.PICalc.g.resources")))
 				foreach(DictionaryEntry entry in reader)
