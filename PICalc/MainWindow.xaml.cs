@@ -347,7 +347,7 @@ namespace PICalc
 				// Prompt the user for the file to save to
 				if(sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					string extention = System.IO.Path.GetExtension(sfd.FileName);
+					string extension = System.IO.Path.GetExtension(sfd.FileName);
 
 					// Reads the non-public ItemsHost panel so the image covers all items, not just
 					// the visible viewport.
@@ -359,32 +359,32 @@ namespace PICalc
 
 					bmp.Render(panel);
 
-					System.Windows.Media.Imaging.BitmapEncoder fs;
+					System.Windows.Media.Imaging.BitmapEncoder encoder;
 
 					// Determine the type of the image -> and create an encoder based on this extension
-					if (extention == ".bmp")
+					if (extension == ".bmp")
 					{
-						fs = new System.Windows.Media.Imaging.BmpBitmapEncoder();
+						encoder = new System.Windows.Media.Imaging.BmpBitmapEncoder();
 					}
-					else if (extention == ".jpg")
+					else if (extension == ".jpg")
 					{
-						fs = new System.Windows.Media.Imaging.JpegBitmapEncoder();
+						encoder = new System.Windows.Media.Imaging.JpegBitmapEncoder();
 					}
-					else if (extention == ".gif")
+					else if (extension == ".gif")
 					{
-						fs = new System.Windows.Media.Imaging.GifBitmapEncoder();
+						encoder = new System.Windows.Media.Imaging.GifBitmapEncoder();
 					}
-					else if (extention == ".tif")
+					else if (extension == ".tif")
 					{
-						fs = new System.Windows.Media.Imaging.TiffBitmapEncoder();
+						encoder = new System.Windows.Media.Imaging.TiffBitmapEncoder();
 					}
 					else
 					{
 						// Fall back on PNG
-						fs = new System.Windows.Media.Imaging.PngBitmapEncoder();
+						encoder = new System.Windows.Media.Imaging.PngBitmapEncoder();
 					}
 
-					fs.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bmp));
+					encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bmp));
 
 					// An earlier file goes only once the image is ready to be written.
 					if (System.IO.File.Exists(sfd.FileName))
@@ -392,7 +392,7 @@ namespace PICalc
 						System.IO.File.Delete(sfd.FileName);
 					}
 
-					using (Stream stream = File.Create(sfd.FileName)) { fs.Save(stream); }
+					using (Stream stream = File.Create(sfd.FileName)) { encoder.Save(stream); }
 
 					// Show the file once it has been allegedly written - which will help us see mistakes as we have made them
 					try { System.Diagnostics.Process.Start(sfd.FileName); }

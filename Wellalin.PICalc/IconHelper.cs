@@ -23,9 +23,9 @@ namespace Wellalin.PICalc
 			{
 				if (icon != null)
 				{
-					string[] tmp = icon.IconFile.Split('_');
-					int iconFamily = int.Parse(tmp[0]); // ICONFAMILY_FOLDER ICON id
-					int iconId = int.Parse(tmp[1]);
+					string[] parts = icon.IconFile.Split('_');
+					int iconFamily = int.Parse(parts[0]); // ICONFAMILY_FOLDER ICON id
+					int iconId = int.Parse(parts[1]);
 
 					return ICON_PATH + iconFamily + "_64_" + iconId + ICON_EXT;
 				}

@@ -224,8 +224,8 @@ namespace Wellalin.PICalc
                 if (normalMaterials.Count > 0)
                 {
                     results.Add(new SeparatorObject());
-                    foreach (NormalMaterial poco in normalMaterials)
-                        results.Add(poco);
+                    foreach (NormalMaterial normalMaterial in normalMaterials)
+                        results.Add(normalMaterial);
                 }
                 if (skills.Count > 0)
                 {

@@ -91,10 +91,10 @@ namespace Wellalin.PICalc.Data
 					return Value;
 				else
 				{
-					double retValue = 0;
+					double cost = 0;
 					foreach (PIObject item in Components)
-						retValue += item.Cost;
-					return retValue;
+						cost += item.Cost;
+					return cost;
 				}
 			}
 		}

@@ -8,9 +8,9 @@ namespace Wellalin.PICalc.Data
 	/// </summary>
 	internal class RequiredMaterial
 	{
-		public RequiredMaterial(ProductType precessedMaterial, int processedQuantity, ProductType rawMaterial, int rawQuantity, string[]planets)
+		public RequiredMaterial(ProductType processedMaterial, int processedQuantity, ProductType rawMaterial, int rawQuantity, string[]planets)
 		{
-			this.ProcessedMaterial = precessedMaterial;
+			this.ProcessedMaterial = processedMaterial;
 			this.ProcessedQuantity = processedQuantity;
 			this.RawMaterial = rawMaterial;
 			this.RawQuantity = rawQuantity;
