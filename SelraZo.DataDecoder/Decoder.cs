@@ -32,14 +32,14 @@ namespace SelraZo.DataDecoder
 				OpCodeDecodeEnded(obj, args);
 		}
 
-		System.IO.Stream dataStream;
+		Stream dataStream;
 
-		System.IO.BinaryReader reader;
+		BinaryReader reader;
 
 		/// <summary>
 		/// The binary reader of the decoder.
 		/// </summary>
-		public System.IO.BinaryReader Reader
+		public BinaryReader Reader
 		{
 			get
 			{
@@ -208,8 +208,8 @@ namespace SelraZo.DataDecoder
 					{
 						if(element is List<object>)
 						{
-							foreach(object element2 in (List<object>)element)
-								stringBuilder.Append("." + element2.ToString());
+							foreach(object innerElement in (List<object>)element)
+								stringBuilder.Append("." + innerElement.ToString());
 						}
 						else
 							stringBuilder.Append(element.ToString());
@@ -220,7 +220,6 @@ namespace SelraZo.DataDecoder
 			}
 
 			decodedObjectName = null;
-			return;
 		}
 	}
 }
