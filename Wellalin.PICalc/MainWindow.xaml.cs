@@ -128,10 +128,10 @@ namespace Wellalin.PICalc
 
             // Populate materials-to-planets data.
             List<SelraZo.Product.ProductType> extractors = new List<SelraZo.Product.ProductType>();
-            foreach (ProductType siblingType in EveData.ProductTypes)
+            foreach (ProductType productType in EveData.ProductTypes)
             {
-                if (siblingType.Group.Name == "Extractors")
-                    extractors.Add(siblingType);
+                if (productType.Group.Name == "Extractors")
+                    extractors.Add(productType);
             }
 
             List<SelraZo.Product.ProductType> rawMaterials = new List<SelraZo.Product.ProductType>();
@@ -201,9 +201,9 @@ namespace Wellalin.PICalc
                 List<NormalMaterial> normalMaterials = new List<NormalMaterial>();
                 List<Skill> skills = new List<Skill>();
                 // Treat this materials group as special.
-                POSStructure materials = btnSchematics.Content as POSStructure;
+                POSStructure structure = btnSchematics.Content as POSStructure;
 
-                foreach (ActivityUsage item in materials.Materials)
+                foreach (ActivityUsage item in structure.Materials)
                 {
                     Schematic schematic = FindSchematic(item.RequiredType);
                     if (schematic != null)
@@ -322,8 +322,8 @@ namespace Wellalin.PICalc
                 {
                     // ContainerFromItem returns null when no container exists for the item at this
                     // level, and the catch absorbs that.
-                    TreeViewItem x = treeSchematics.ItemContainerGenerator.ContainerFromItem(treeSchematics.SelectedItem) as TreeViewItem;
-                    x.IsExpanded = true;
+                    TreeViewItem container = treeSchematics.ItemContainerGenerator.ContainerFromItem(treeSchematics.SelectedItem) as TreeViewItem;
+                    container.IsExpanded = true;
                 }
                 catch (NullReferenceException)
                 {
@@ -519,7 +519,6 @@ namespace Wellalin.PICalc
 
         private void mnuSaveMatsList_Click(object sender, RoutedEventArgs e)
         {
-            Dictionary<string, RequiredMaterial> materialsRequired = requiredMaterials;
             try
             {
                 var saveFile = new System.Windows.Forms.SaveFileDialog();
@@ -532,7 +531,7 @@ namespace Wellalin.PICalc
                 {
                     StreamWriter sw = new StreamWriter(saveFile.FileName);
                     sw.WriteLine("\"Processed Material\", \"Quantity\", \"Raw Material\", \"Quantity\", \"Planet Types\"");
-                    foreach (KeyValuePair<string, RequiredMaterial> material in materialsRequired)
+                    foreach (KeyValuePair<string, RequiredMaterial> material in requiredMaterials)
                     {
                         sw.Write('\"');
                         sw.Write(material.Value.ProcessedMaterial.Name);
@@ -736,9 +735,9 @@ namespace Wellalin.PICalc
         {
             foreach (Schematic schematic in EveData.Schematics)
             {
-                // Reference comparison on the product type; the cast to object keeps any
-                // overloaded == out of it. Each call scans every schematic.
-                if (schematic.Output.Count > 0 && (object)schematic.Output[0].Type == (object)productType)
+                // Reference comparison on the product type, which overloads no ==. Each call
+                // scans every schematic.
+                if (schematic.Output.Count > 0 && schematic.Output[0].Type == productType)
                     return schematic;
             }
             return null;
