@@ -10,7 +10,7 @@ namespace Wellalin.PICalc.Data
 		public static bool IsSkill(this ActivityUsage activity)
 		{
 			//Check that the type of this activity is in the Skill group
-			return (activity.RequiredType.Group.Category.Name == "Skill");
+			return activity.RequiredType.Group.Category.Name == "Skill";
 		}
 	}
 }
