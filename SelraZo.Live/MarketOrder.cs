@@ -104,7 +104,7 @@ namespace SelraZo.Live
         {
             get
             {
-                return (this.Issued + this.Duration);
+                return this.Issued + this.Duration;
             }
         }
 
@@ -115,7 +115,7 @@ namespace SelraZo.Live
         {
             get
             {
-                return (this.Expires + EveApiBase.UtcTimeDifference);
+                return this.Expires + EveApiBase.UtcTimeDifference;
             }
         }
 
@@ -138,7 +138,7 @@ namespace SelraZo.Live
         {
             get
             {
-                return (this.Issued + EveApiBase.UtcTimeDifference);
+                return this.Issued + EveApiBase.UtcTimeDifference;
             }
         }
 
@@ -295,7 +295,7 @@ namespace SelraZo.Live
         {
             get
             {
-                return (this.volumeEntered - this.volumeRemaining);
+                return this.volumeEntered - this.volumeRemaining;
             }
         }
 

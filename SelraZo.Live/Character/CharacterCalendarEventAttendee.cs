@@ -19,7 +19,7 @@ namespace SelraZo.Live.Character
 
         public override string ToString()
         {
-            return (this.CharacterName + ": " + this.Response);
+            return this.CharacterName + ": " + this.Response;
         }
 
         public long CharacterID

@@ -37,9 +37,9 @@ namespace SelraZo.Live.Character {
         /// </summary>
         public override string ToString() {
             if (Skill != null) {
-                return (this.Skill.Name + " " + Level);
+                return this.Skill.Name + " " + Level;
             }
-            return (SkillTypeID + " " + Level);
+            return SkillTypeID + " " + Level;
         }
     }
 }

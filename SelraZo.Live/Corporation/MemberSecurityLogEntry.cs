@@ -25,7 +25,7 @@ namespace SelraZo.Live.Corporation
         /// </summary>
         public override string ToString()
         {
-            return (this.ChangeTime + ": " + this.CharacterName + " - " + this.NewRoles);
+            return this.ChangeTime + ": " + this.CharacterName + " - " + this.NewRoles;
         }
 
         public DateTime ChangeTime

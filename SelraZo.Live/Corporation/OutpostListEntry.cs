@@ -40,9 +40,9 @@ namespace SelraZo.Live.Corporation
         {
             if (this.SolarSystem == null)
             {
-                return (this.SolarSystemID + ": " + this.StationName);
+                return this.SolarSystemID + ": " + this.StationName;
             }
-            return (this.SolarSystem + ": " + this.StationName);
+            return this.SolarSystem + ": " + this.StationName;
         }
 
         public double DockingCostPerShipVolume

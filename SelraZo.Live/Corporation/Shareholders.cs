@@ -65,7 +65,7 @@ namespace SelraZo.Live.Corporation
             /// </summary>
             public override string ToString()
             {
-                return (this.name + ": " + this.Shares);
+                return this.name + ": " + this.Shares;
             }
 
             public long CorporationId
@@ -141,7 +141,7 @@ namespace SelraZo.Live.Corporation
             /// </summary>
             public override string ToString()
             {
-                return (this.name + ": " + this.Shares);
+                return this.name + ": " + this.Shares;
             }
 
             public long Id

@@ -161,7 +161,7 @@ namespace SelraZo.Live.Corporation
         {
             get
             {
-                return (this.OnlineTimestamp + EveApiBase.UtcTimeDifference);
+                return this.OnlineTimestamp + EveApiBase.UtcTimeDifference;
             }
         }
 
@@ -264,7 +264,7 @@ namespace SelraZo.Live.Corporation
         {
             get
             {
-                return (this.StateTimestamp + EveApiBase.UtcTimeDifference);
+                return this.StateTimestamp + EveApiBase.UtcTimeDifference;
             }
         }
 

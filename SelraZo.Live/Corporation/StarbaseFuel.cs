@@ -22,9 +22,9 @@ namespace SelraZo.Live.Corporation
         {
             if (this.Type != null)
             {
-                return (this.Type.Name + ": " + this.Quantity);
+                return this.Type.Name + ": " + this.Quantity;
             }
-            return (this.TypeID + ": " + this.Quantity);
+            return this.TypeID + ": " + this.Quantity;
         }
 
         public long Quantity

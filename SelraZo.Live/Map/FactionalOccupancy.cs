@@ -26,9 +26,9 @@ namespace SelraZo.Live.Map
         {
             if (this.IsContested)
             {
-                return (this.SolarSystemName + ": " + this.FactionName + " [contested]");
+                return this.SolarSystemName + ": " + this.FactionName + " [contested]";
             }
-            return (this.SolarSystemName + ": " + this.FactionName);
+            return this.SolarSystemName + ": " + this.FactionName;
         }
 
         public Faction Faction

@@ -64,7 +64,7 @@ namespace SelraZo.Live.Market
 		public override string ToString()
 		{
 			// Throws if Product has not been resolved.
-			return (this.Product.Name + " " + this.ProductValue + " ISK");
+			return this.Product.Name + " " + this.ProductValue + " ISK";
 		}
 	}
 }

@@ -102,7 +102,7 @@ namespace SelraZo.Production
             get
             {
                 // The minimum standing is fixed at -10, the bottom of the same -10 to 10 scale.
-                return (-10f);
+                return -10f;
             }
             set{}
         }
